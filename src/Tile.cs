@@ -91,8 +91,8 @@ public class Tile: MonoBehaviour {
 	}
 
 	void FixedUpdate(){
-		if(isGood){
-			// An untapped good tile that falls to 1.5 tile heights above lastPos ends the game.
+		// An untapped good tile that falls to 1.5 tile heights above lastPos ends the game, once.
+		if(isGood && !gameOver){
 			if(transform.position.y < Utils.lastPos.y + 1.5f* Utils.tileHeight){
 				
 				StartCoroutine(WaitAndLoadLevel());

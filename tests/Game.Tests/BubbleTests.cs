@@ -1,0 +1,115 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	public class BubbleTests : EngineTest
+	{
+		static readonly Color Red = Color.red, Blue = new Color(0, 0, 1, 1);
+		Spawner spawner;
+		Transform balls;
+		GameObject result;
+
+		/// <summary>The Bubble scene: walls at the screen's edges, "Balls", the launcher under column 5, and a ball prefab.</summary>
+		void BuildBoard()
+		{
+			MainCamera();
+			float x = Camera.main.ViewportToWorldPoint(Vector2.one).x, y = Camera.main.ViewportToWorldPoint(Vector2.one).y;
+			Make("Top Edge", 0, y).AddComponent<EdgeCollider2D>().points = new[] { new Vector2(-x, 0), new Vector2(x, 0) };
+			Make("Left Edge", -x, 0).AddComponent<EdgeCollider2D>().points = new[] { new Vector2(0, -y), new Vector2(0, y) };
+			Make("Right Edge", x, 0).AddComponent<EdgeCollider2D>().points = new[] { new Vector2(0, -y), new Vector2(0, y) };
+			balls = Make("Balls").transform;
+			balls.gameObject.AddComponent<AnchorChecker>();
+
+			GameObject prefab = Make("Ball");
+			prefab.transform.localScale = new Vector3(0.5f, 0.5f, 1);
+			prefab.AddComponent<SpriteRenderer>().sprite = new Sprite("ball");
+			prefab.AddComponent<CircleCollider2D>();
+			prefab.AddComponent<Rigidbody2D>().gravityScale = 0;
+			prefab.AddComponent<Ball>();
+			Engine.MakePrefab(prefab);
+
+			result = Make("Result");
+			result.AddComponent<AudioSource>();
+			closeEnd popup = result.AddComponent<closeEnd>();
+			popup.x = Make("x", -1, -3);
+			popup.g = Make("g", 1, -3);
+			popup.tiles = new GameObject[0];
+			popup.levelName = "Bubble";
+			GameObject reward = Make("Reward");
+			reward.transform.parent = result.transform;
+			result.SetActive(false);
+			GameObject score = Make("Score");
+			score.AddComponent<TextMesh>();
+			score.AddComponent<BubbleScore>().reward = reward.AddComponent<TextMesh>();
+			GameObject info = Make("Info");
+			info.SetActive(false);
+
+			spawner = Make("Spawner", -x + 0.25f + 5 * 0.5f, -4).AddComponent<Spawner>();
+			spawner.ball = prefab;
+			spawner.colors = new[] { Red, Blue };
+			spawner.rows = 3;
+			spawner.line = 3;
+			spawner.resetMenu = result;
+			spawner.info = info;
+			Engine.Frame();
+		}
+
+		Ball[,] Grid()
+		{
+			var grid = new Ball[3, 11];
+			foreach (Transform t in balls)
+			{
+				int row = (int)System.Math.Round((4.75f - t.position.y) / 0.5f), col = (int)System.Math.Round((t.position.x - spawner.transform.position.x) / 0.5f) + 5;
+				grid[row, col] = t.GetComponent<Ball>();
+			}
+			return grid;
+		}
+
+		static void Paint(Ball b, Color c) { b.GetComponent<SpriteRenderer>().color = c; }
+
+		/// <summary>Paints the waiting ball, taps straight above the launcher and waits for the shot to settle.</summary>
+		void Shoot(Color c)
+		{
+			Paint(Physics2D.OverlapPoint(spawner.transform.position).GetComponent<Ball>(), c);
+			Engine.Tap(spawner.transform.position + new Vector3(0, 5, 0));
+			Engine.Run(1.2f);
+		}
+
+		[Fact]
+		public void J24_A_shot_sticks_pops_its_colour_drops_loose_balls_and_a_low_ball_ends_the_game()
+		{
+			BuildBoard();
+			Ball[,] grid = Grid();
+			Assert.Equal(33, balls.Cast<Transform>().Count());
+			Assert.All(grid.Cast<Ball>(), b => Assert.Equal("Ball", b.tag));
+
+			// Row 1 is red and holds up row 2, which is blue but for a red ball over the launcher.
+			foreach (Ball b in grid) Paint(b, Blue);
+			for (int col = 0; col < 11; col++) Paint(grid[1, col], Red);
+			Paint(grid[2, 5], Red);
+
+			Shoot(Red);
+			Assert.Equal(26, BubbleScore.score);
+			Assert.Equal(11, balls.Cast<Transform>().Count());
+			Assert.All(balls.Cast<Transform>(), t => Assert.Equal(4.75f, t.position.y));
+
+			// Alternating colours hang in a column under row 0 until one stops below the line.
+			bool red = true;
+			for (int shots = 0; !spawner.gameOver && shots < 6; shots++, red = !red)
+			{
+				Shoot(red ? Red : Blue);
+				Assert.Equal(26, BubbleScore.score);
+			}
+			Assert.True(spawner.gameOver);
+			Assert.True(result.activeSelf);
+			Assert.Equal("26 ", GameObject.Find("Reward").GetComponent<TextMesh>().text);
+			Assert.Equal(126, PlayerPrefs.GetInt("coinCount"));
+
+			Engine.Tap(spawner.transform.position + new Vector3(0, 5, 0));
+			Engine.Run(1);
+			Assert.Equal(126, PlayerPrefs.GetInt("coinCount"));
+		}
+	}
+}
