@@ -56,12 +56,17 @@ namespace Game.Tests
 			Engine.Frame();
 		}
 
+		(int, int) Grid(Transform t)
+		{
+			return ((int)System.Math.Round((4.75f - t.position.y) / 0.5f), (int)System.Math.Round((t.position.x - spawner.transform.position.x) / 0.5f) + 5);
+		}
+
 		Ball[,] Grid()
 		{
 			var grid = new Ball[3, 11];
 			foreach (Transform t in balls)
 			{
-				int row = (int)System.Math.Round((4.75f - t.position.y) / 0.5f), col = (int)System.Math.Round((t.position.x - spawner.transform.position.x) / 0.5f) + 5;
+				var (row, col) = Grid(t);
 				grid[row, col] = t.GetComponent<Ball>();
 			}
 			return grid;
@@ -85,31 +90,38 @@ namespace Game.Tests
 			Assert.Equal(33, balls.Cast<Transform>().Count());
 			Assert.All(grid.Cast<Ball>(), b => Assert.Equal("Ball", b.tag));
 
-			// Row 1 is red and holds up row 2, which is blue but for a red ball over the launcher.
+			// Row 1 is red but for column 9, and holds up row 2, blue but for a red ball over the launcher.
 			foreach (Ball b in grid) Paint(b, Blue);
-			for (int col = 0; col < 11; col++) Paint(grid[1, col], Red);
+			for (int col = 0; col < 11; col++) Paint(grid[1, col], col == 9 ? Blue : Red);
 			Paint(grid[2, 5], Red);
 
-			Shoot(Red);
-			Assert.Equal(26, BubbleScore.score);
-			Assert.Equal(11, balls.Cast<Transform>().Count());
-			Assert.All(balls.Cast<Transform>(), t => Assert.Equal(4.75f, t.position.y));
+			// A second tap while the shot flies launches nothing.
+			Paint(Physics2D.OverlapPoint(spawner.transform.position).GetComponent<Ball>(), Red);
+			Engine.Tap(spawner.transform.position + new Vector3(0, 5, 0));
+			Engine.Tap(spawner.transform.position + new Vector3(0, 5, 0));
+			Engine.Run(1.2f);
 
-			// Alternating colours hang in a column under row 0 until one stops below the line.
-			bool red = true;
-			for (int shots = 0; !spawner.gameOver && shots < 6; shots++, red = !red)
+			// The shot, the ball it hit and the red run of row 1 up to column 8 pop: 11 balls, 2 points each.
+			// Row 2 left of the launcher hangs from nothing and drops; right of it, it hangs from column 9.
+			Assert.Equal(22, BubbleScore.score);
+			Assert.Equal(18, balls.Cast<Transform>().Count());
+			Assert.Equal(new[] { 6, 7, 8, 9, 10 }, balls.Cast<Transform>().Where(t => t.position.y < 4).Select(t => Grid(t).Item2).OrderBy(c => c));
+
+			// Pairs of two new colours hang in a column under row 0 until one stops below the line.
+			Color green = Color.green, yellow = Color.yellow;
+			for (int shots = 0; !spawner.gameOver && shots < 6; shots++)
 			{
-				Shoot(red ? Red : Blue);
-				Assert.Equal(26, BubbleScore.score);
+				Shoot(shots / 2 % 2 == 0 ? green : yellow);
+				Assert.Equal(22, BubbleScore.score);
 			}
 			Assert.True(spawner.gameOver);
 			Assert.True(result.activeSelf);
-			Assert.Equal("26 ", GameObject.Find("Reward").GetComponent<TextMesh>().text);
-			Assert.Equal(126, PlayerPrefs.GetInt("coinCount"));
+			Assert.Equal("22 ", GameObject.Find("Reward").GetComponent<TextMesh>().text);
+			Assert.Equal(122, PlayerPrefs.GetInt("coinCount"));
 
 			Engine.Tap(spawner.transform.position + new Vector3(0, 5, 0));
 			Engine.Run(1);
-			Assert.Equal(126, PlayerPrefs.GetInt("coinCount"));
+			Assert.Equal(122, PlayerPrefs.GetInt("coinCount"));
 		}
 	}
 }

@@ -60,8 +60,9 @@ namespace Game.Tests
 			GameObject score = Make("Score");
 			score.AddComponent<TextMesh>();
 			score.AddComponent<PianoScore>().reward = reward.AddComponent<TextMesh>();
-			Make("High Score").AddComponent<TextMesh>();
-			GameObject.Find("High Score").AddComponent<pianoHighScore>();
+			GameObject high = Make("High Score");
+			high.AddComponent<TextMesh>();
+			high.AddComponent<pianoHighScore>();
 
 			closeEnd popup = result.AddComponent<closeEnd>();
 			popup.x = Make("x", -1, -3);
@@ -90,6 +91,10 @@ namespace Game.Tests
 			var start = rows.ToDictionary(r => r, r => r.position.y);
 			float speed = Utils.oR.scrollSpeed;
 
+			// Before the start tile, other taps do nothing.
+			Engine.Tap(tiles.First(t => !t.isGood && System.Math.Abs(t.transform.position.y) < 4).transform.position);
+			Assert.True(Tile.atStart);
+			Assert.False(Tile.gameOver);
 			TapStartTile();
 			while (PianoScore.score < 12)
 			{
@@ -106,22 +111,24 @@ namespace Game.Tests
 			Assert.All(rows, r => Assert.True(r.Cast<Transform>().Count(t => t.GetComponent<Tile>().isGood) <= 1));
 			Assert.Equal(speed + 1, Utils.oR.scrollSpeed);
 
-			Tile wrong = tiles.Where(t => !t.isGood && t.transform.position.y > -4).OrderBy(t => t.transform.position.y).First();
+			Tile wrong = tiles.First(t => !t.isGood && System.Math.Abs(t.transform.position.y) < 4);
 			Engine.Tap(wrong.transform.position);
 			Assert.True(Tile.gameOver);
 			Engine.Run(1.1f);
 			Assert.True(result.activeSelf);
-			Assert.Equal(100 + PianoScore.coinAmount, PlayerPrefs.GetInt("coinCount"));
-			Assert.Equal(PianoScore.score, PlayerPrefs.GetInt("pianoHighScore"));
+			// 12 points pay 12 / 2 coins on top of the 100 a new player has.
+			Assert.Equal(106, PlayerPrefs.GetInt("coinCount"));
+			Assert.Equal(12, PlayerPrefs.GetInt("pianoHighScore"));
 
 			Engine.Tap(tiles.First(t => !t.isGood).transform.position);
 			Engine.Run(2);
-			Assert.Equal(100 + PianoScore.coinAmount, PlayerPrefs.GetInt("coinCount"));
+			Assert.Equal(106, PlayerPrefs.GetInt("coinCount"));
 		}
 
 		[Fact]
-		public void J21_A_missed_good_tile_ends_the_game_and_pays_once()
+		public void J21_A_missed_good_tile_ends_the_game_and_pays_once_and_a_lower_score_keeps_the_best()
 		{
+			PlayerPrefs.SetInt("pianoHighScore", 50);
 			BuildBoard();
 			TapStartTile();
 			Engine.Tap(LowestGood().transform.position);
@@ -131,6 +138,7 @@ namespace Game.Tests
 			Assert.True(Tile.gameOver);
 			Assert.True(result.activeSelf);
 			Assert.Equal(101, PlayerPrefs.GetInt("coinCount"));
+			Assert.Equal(50, PlayerPrefs.GetInt("pianoHighScore"));
 		}
 	}
 }
