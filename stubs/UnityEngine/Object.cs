@@ -230,7 +230,6 @@ namespace UnityEngine
 			set { local = parentT == null ? value : value - parentT.position; }
 		}
 
-		public Vector3 localPosition { get { return local; } set { local = value; } }
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 		public Quaternion rotation { get; set; } = Quaternion.identity;
 

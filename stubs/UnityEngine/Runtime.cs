@@ -117,7 +117,6 @@ namespace UnityEngine
 		public static float GetFloat(string key, float defaultValue) { return store.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
 		public static void SetInt(string key, int value) { store[key] = value; }
 		public static void SetFloat(string key, float value) { store[key] = value; }
-		public static bool HasKey(string key) { return store.ContainsKey(key); }
 		public static void DeleteKey(string key) { store.Remove(key); }
 		public static void DeleteAll() { store.Clear(); }
 	}
