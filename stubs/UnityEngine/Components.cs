@@ -13,7 +13,7 @@ namespace UnityEngine
 	/// <summary>Host side: new Sprite(name, width, height); 1 x 1 world units by default.</summary>
 	public class Sprite : Object
 	{
-		public readonly Vector2 size;
+		internal readonly Vector2 size;
 
 		public Sprite(string name, float width = 1, float height = 1)
 		{
@@ -111,7 +111,7 @@ namespace UnityEngine
 	{
 		public float orthographicSize { get; set; } = 5f;
 		public Color backgroundColor { get; set; }
-		public float aspect { get { return (float)Screen.width / Screen.height; } }
+		internal float aspect { get { return (float)Screen.width / Screen.height; } }
 
 		/// <summary>The camera on the active object tagged MainCamera.</summary>
 		public static Camera main

@@ -11,7 +11,7 @@ namespace UnityEngine
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
 		public static Vector2 one { get { return new Vector2(1, 1); } }
 
-		public float magnitude { get { return (float)System.Math.Sqrt(x * x + y * y); } }
+		internal float magnitude { get { return (float)System.Math.Sqrt(x * x + y * y); } }
 
 		public Vector2 normalized
 		{
@@ -49,7 +49,7 @@ namespace UnityEngine
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
 
-		public float magnitude { get { return (float)System.Math.Sqrt(x * x + y * y + z * z); } }
+		internal float magnitude { get { return (float)System.Math.Sqrt(x * x + y * y + z * z); } }
 
 		public Vector3 normalized
 		{
@@ -142,8 +142,6 @@ namespace UnityEngine
 		public Vector3 center, extents;
 
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-
-		public Vector3 size { get { return extents * 2f; } }
 	}
 
 	public static class Mathf

@@ -72,7 +72,7 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 
-		public bool activeInHierarchy
+		internal bool activeInHierarchy
 		{
 			get { return active && !isPrefab && !destroyed && (transform.parentT == null || transform.parentT.gameObject.activeInHierarchy); }
 		}

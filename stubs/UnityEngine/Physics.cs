@@ -195,7 +195,6 @@ namespace UnityEngine
 	{
 		internal Collider2D hit;
 
-		public Collider2D collider { get { return hit; } }
 		public Transform transform { get { return hit == null ? null : hit.transform; } }
 
 		public static implicit operator bool(RaycastHit2D hit) { return hit.hit != null; }

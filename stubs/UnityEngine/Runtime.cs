@@ -8,7 +8,7 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
-		public static float time { get; internal set; }
+		internal static float time { get; set; }
 		public static float realtimeSinceStartup { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
 	}
