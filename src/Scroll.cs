@@ -15,9 +15,9 @@ public class Scroll : MonoBehaviour {
 	}
 
 	void Update () {
-		// The line below which Tile.FixedUpdate ends the game on an untapped good tile.
-		float missLine = Utils.lastPos.y + 1.5f * Utils.tileHeight;
 		if(!laidOut){
+			// The line below which Tile.FixedUpdate ends the game on an untapped good tile.
+			float missLine = Utils.lastPos.y + 1.5f * Utils.tileHeight;
 			// The first Update comes after AutoRowPos.Start and every Tile.Start, which clears the
 			// tiles, so the board is laid out by now.
 			laidOut = true;

@@ -30,19 +30,10 @@ namespace Game.Tests
 			prefab.AddComponent<Ball>();
 			Engine.MakePrefab(prefab);
 
-			result = Make("Result");
-			result.AddComponent<AudioSource>();
-			closeEnd popup = result.AddComponent<closeEnd>();
-			popup.x = Make("x", -1, -3);
-			popup.g = Make("g", 1, -3);
-			popup.tiles = new GameObject[0];
-			popup.levelName = "Bubble";
-			GameObject reward = Make("Reward");
-			reward.transform.parent = result.transform;
-			result.SetActive(false);
+			result = ResultPopup("Bubble", out TextMesh reward);
 			GameObject score = Make("Score");
 			score.AddComponent<TextMesh>();
-			score.AddComponent<BubbleScore>().reward = reward.AddComponent<TextMesh>();
+			score.AddComponent<BubbleScore>().reward = reward;
 			GameObject info = Make("Info");
 			info.SetActive(false);
 

@@ -25,6 +25,23 @@ namespace Game.Tests
 			return Example.Scenes.Make(name, x, y);
 		}
 
+		/// <summary>A minigame's result popup (closeEnd), hidden, with its reward label.</summary>
+		protected static GameObject ResultPopup(string levelName, out TextMesh reward)
+		{
+			GameObject result = Make("Result");
+			result.AddComponent<AudioSource>();
+			closeEnd popup = result.AddComponent<closeEnd>();
+			popup.x = Make("x", -1, -3);
+			popup.g = Make("g", 1, -3);
+			popup.tiles = new GameObject[0];
+			popup.levelName = levelName;
+			GameObject label = Make("Reward");
+			label.transform.parent = result.transform;
+			reward = label.AddComponent<TextMesh>();
+			result.SetActive(false);
+			return result;
+		}
+
 		protected static GameObject MainCamera()
 		{
 			GameObject camera = Make("Main Camera");

@@ -17,9 +17,7 @@ namespace Game.Tests
 			MainCamera();
 			GameObject info = Make("Info");
 			info.SetActive(false);
-			result = Make("Result");
-			result.AddComponent<AudioSource>();
-			result.SetActive(false);
+			result = ResultPopup("Piano", out TextMesh reward);
 
 			Utils utils = Make("Utils").AddComponent<Utils>();
 			utils.info = info;
@@ -55,20 +53,14 @@ namespace Game.Tests
 			utils.Tiles = tiles.Select(t => t.gameObject).ToArray();
 
 			Make("Coins").AddComponent<TextMesh>();
-			GameObject reward = Make("Reward");
-			reward.transform.parent = result.transform;
 			GameObject score = Make("Score");
 			score.AddComponent<TextMesh>();
-			score.AddComponent<PianoScore>().reward = reward.AddComponent<TextMesh>();
+			score.AddComponent<PianoScore>().reward = reward;
 			GameObject high = Make("High Score");
 			high.AddComponent<TextMesh>();
 			high.AddComponent<pianoHighScore>();
 
-			closeEnd popup = result.AddComponent<closeEnd>();
-			popup.x = Make("x", -1, -3);
-			popup.g = Make("g", 1, -3);
-			popup.tiles = utils.Tiles;
-			popup.levelName = "Piano";
+			result.GetComponent<closeEnd>().tiles = utils.Tiles;
 			Engine.Frame();
 		}
 
