@@ -96,11 +96,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		internal Component GetComponent(System.Type type)
-		{
-			return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
-		}
-
 		/// <summary>Host side: adds a component, as the editor would.</summary>
 		public T AddComponent<T>() where T : Component, new()
 		{
