@@ -65,12 +65,12 @@ public class Animations : MonoBehaviour {
 		if (isSad) {
 
 			GetComponent<SpriteRenderer>().sprite = guraM[1];
-			currentAudio = idle;
+			currentAudio = sad;
 		}
 		else {
 
 			GetComponent<SpriteRenderer>().sprite = guraM[0];
-			currentAudio = sad;
+			currentAudio = idle;
 		}
 		
 		if(gameObject.GetComponent<SpriteRenderer>().sprite == guraM[0]){

@@ -123,8 +123,7 @@ public class FoodControl : MonoBehaviour {
 		Pear		= new Food("pearCount", 		PEAR_RESTORE);
 		Strawberry	= new Food("strawberryCount", 	STRAWBERRY_RESTORE);
 		Banana		= new Food("bananaCount", 		BANANA_RESTORE);
-		// This key is "cheeryCount", while the cherry counter reads "cherryCount".
-		Cherry		= new Food("cheeryCount", 		CHERRY_RESTORE);
+		Cherry		= new Food("cherryCount", 		CHERRY_RESTORE);
 		Bread		= new Food("breadCount", 		BREAD_RESTORE);
 		Tea			= new Food("teaCount", 			TEA_RESTORE);
 		Icecream	= new Food("icecreamCount", 	ICECREAM_RESTORE);

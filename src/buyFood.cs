@@ -134,7 +134,7 @@ public class buyFood : MonoBehaviour {
 		Tea = new Food (TEA_PRICE, "teaCount");
 		Rice = new Food (RICE_PRICE, "riceCount");
 		Pear = new Food (PEAR_PRICE, "pearCount");
-		Omlet = new Food (OMLET_PRICE, "omletCount");
+		Omlet = new Food (OMLET_PRICE, "omleteCount");
 		Apple = new Food (APPLE_PRICE, "appleCount");
 		Burger = new Food (BURGER_PRICE, "burgerCount");
 		Carrot = new Food (CARROT_PRICE, "carrotCount");
