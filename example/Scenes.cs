@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 namespace Example
@@ -116,12 +117,12 @@ namespace Example
 			GameObject shop = Make("Shop", 10, 0);
 			shopMenu categories = Child(shop, Make("Shop Menu", 10, 0)).AddComponent<shopMenu>();
 			string[] shopNames = { "Food", "Eyes", "Monster", "Hat", "Glasses", "Moustache", "Clothes", "Objects", "TV" };
-			var shops = new GameObject[9];
+			var shops = new GameObject[11];
 			var categoryButtons = new GameObject[9];
-			for (int i = 0; i < 9; i++)
+			for (int i = 0; i < 11; i++)
 			{
-				categoryButtons[i] = Child(categories.gameObject, Button(shopNames[i] + " Category", 8.8f + 1.2f * (i % 3), 1.2f - 1.2f * (i / 3), 0.8f, -3));
-				shops[i] = Child(shop, Make(shopNames[i] + " Shop", 10, 0));
+				if (i < 9) categoryButtons[i] = Child(categories.gameObject, Button(shopNames[i] + " Category", 8.8f + 1.2f * (i % 3), 1.2f - 1.2f * (i / 3), 0.8f, -3));
+				shops[i] = Child(shop, Make(i < 9 ? shopNames[i] + " Shop" : i == 9 ? "Lamps Shop" : "Sofas Shop", 10, 0));
 				shops[i].SetActive(false);
 			}
 			GameObject shopExit = Child(shop, Button("Shop Exit", 10, -4.2f, 0.6f, -3));
@@ -244,9 +245,169 @@ namespace Example
 			rooms.tv = Sprite("TV", -1, 1.7f);
 			rooms.frigider = Sprite("Frigider", -1.6f, 0.65f);
 
+			// The item shops. What the pet wears hangs on it, hidden until worn; the lamp's styles hang on the lamp.
+			AudioClip bought = new AudioClip("bought");
+			GameObject colour = Child(holder, Sprite("Colour", 0, -1.15f));
+			GameObject[] hats = Worn(holder, "Hat", 16, 0, -0.2f), glasses = Worn(holder, "Glasses", 9, 0, -0.6f),
+				moustaches = Worn(holder, "Moustache", 9, 0, -1.3f), clothes = Worn(holder, "Clothes", 8, 0, -1.8f),
+				lamps = Worn(rooms.lamp, "Lamp Style", 9, -0.15f, -1.35f);
+			sleepAnim.AddComponent<SpriteRenderer>();
+
+			buyEyes eyesShop = Sounding(shops[1]).AddComponent<buyEyes>();
+			Slots slots = ShopSlots("Eyes", new[] { shops[1] }, 9);
+			eyesShop.bought = bought;
+			eyesShop.eyesIcon = slots.icons;
+			eyesShop.eyeSkins = Sprites("eyes", 9);
+			eyesShop.prices = slots.prices;
+			eyesShop.coins = slots.coins;
+			eyesShop.currentEyes = pupil.GetComponent<SpriteRenderer>();
+			eyesShop.coinsText = slots.coinsText;
+			eyesShop.equipButton = slots.equip;
+			eyesShop.unequipButton = slots.unequip;
+
+			buyColor colourShop = Sounding(shops[2]).AddComponent<buyColor>();
+			slots = ShopSlots("Colour", new[] { shops[2] }, 9);
+			colourShop.bought = bought;
+			colourShop.monsterIcon = slots.icons;
+			colourShop.monsterSkins = Sprites("colour", 9);
+			colourShop.prices = slots.prices;
+			colourShop.coins = slots.coins;
+			colourShop.currentMonster = colour.GetComponent<SpriteRenderer>();
+			colourShop.coinsText = slots.coinsText;
+			colourShop.equipButton = slots.equip;
+			colourShop.unequipButton = slots.unequip;
+
+			hatShop hatsShop = Sounding(shops[3]).AddComponent<hatShop>();
+			GameObject[] hatPages = { Child(shops[3], Make("Hat Page 1", 10, 0)), Child(shops[3], Make("Hat Page 2", 15, 0)) };
+			slots = ShopSlots("Hat", hatPages, 16);
+			hatsShop.bought = bought;
+			hatsShop.hatIcon = slots.icons;
+			hatsShop.hatSkins = hats;
+			hatsShop.coins = slots.coins;
+			hatsShop.equipButton = slots.equip;
+			hatsShop.unequipButton = slots.unequip;
+			hatsShop.prices = slots.prices;
+			hatsShop.leftarrow = Child(shops[3], Button("Hat Left", 7.7f, -3.3f, 0.6f, -3));
+			hatsShop.rightarrow = Child(shops[3], Button("Hat Right", 12.3f, -3.3f, 0.6f, -3));
+			hatsShop.shop1 = hatPages[0];
+			hatsShop.shop2 = hatPages[1];
+			hatsShop.wardrobe = new GameObject[0];
+			hatsShop.coinsText = slots.coinsText;
+
+			buyGlasses glassesShop = Sounding(shops[4]).AddComponent<buyGlasses>();
+			slots = ShopSlots("Glasses", new[] { shops[4] }, 9);
+			glassesShop.bought = bought;
+			glassesShop.glassesIcon = slots.icons;
+			glassesShop.glassesSkins = glasses;
+			glassesShop.prices = slots.prices;
+			glassesShop.coins = slots.coins;
+			glassesShop.wardrobe = new GameObject[0];
+			glassesShop.coinsText = slots.coinsText;
+			glassesShop.equipButton = slots.equip;
+			glassesShop.unequipButton = slots.unequip;
+
+			buyMoustache moustacheShop = Sounding(shops[5]).AddComponent<buyMoustache>();
+			slots = ShopSlots("Moustache", new[] { shops[5] }, 9);
+			moustacheShop.bought = bought;
+			moustacheShop.moustacheIcon = slots.icons;
+			moustacheShop.moustacheSkins = moustaches;
+			moustacheShop.prices = slots.prices;
+			moustacheShop.coins = slots.coins;
+			moustacheShop.wardrobe = new GameObject[0];
+			moustacheShop.coinsText = slots.coinsText;
+			moustacheShop.equipButton = slots.equip;
+			moustacheShop.unequipButton = slots.unequip;
+
+			buyClothes clothesShop = Sounding(shops[6]).AddComponent<buyClothes>();
+			slots = ShopSlots("Clothes", new[] { shops[6] }, 8);
+			clothesShop.bought = bought;
+			clothesShop.clothesIcon = slots.icons;
+			clothesShop.clothesSkins = clothes;
+			clothesShop.prices = slots.prices;
+			clothesShop.coins = slots.coins;
+			clothesShop.wardrobe = new GameObject[0];
+			clothesShop.coinsText = slots.coinsText;
+			clothesShop.equipButton = slots.equip;
+			clothesShop.unequipButton = slots.unequip;
+
+			buyTV tvShop = Sounding(shops[8]).AddComponent<buyTV>();
+			slots = ShopSlots("TV", new[] { shops[8] }, 7);
+			tvShop.bought = bought;
+			tvShop.TVIcon = slots.icons;
+			tvShop.TVSkins = Sprites("tv", 7);
+			tvShop.prices = slots.prices;
+			tvShop.coins = slots.coins;
+			tvShop.currentTV = rooms.tv.GetComponent<SpriteRenderer>();
+			tvShop.coinsText = slots.coinsText;
+			tvShop.equipButton = slots.equip;
+			tvShop.unequipButton = slots.unequip;
+
+			buyLamps lampsShop = Sounding(shops[9]).AddComponent<buyLamps>();
+			slots = ShopSlots("Lamps", new[] { shops[9] }, 9);
+			lampsShop.bought = bought;
+			lampsShop.lampIcon = slots.icons;
+			lampsShop.lampa = rooms.lamp;
+			lampsShop.lampSkins = lamps;
+			lampsShop.prices = slots.prices;
+			lampsShop.coins = slots.coins;
+			lampsShop.coinsText = slots.coinsText;
+			lampsShop.equipButton = slots.equip;
+			lampsShop.unequipButton = slots.unequip;
+
+			buyMobila sofasShop = Sounding(shops[10]).AddComponent<buyMobila>();
+			slots = ShopSlots("Sofas", new[] { shops[10] }, 9);
+			sofasShop.bought = bought;
+			sofasShop.mobilaIcon = slots.icons;
+			sofasShop.mobilaSkins = Sprites("sofa", 9);
+			sofasShop.prices = slots.prices;
+			sofasShop.coins = slots.coins;
+			sofasShop.currentmobila = rooms.sofa.GetComponent<SpriteRenderer>();
+			sofasShop.coinsText = slots.coinsText;
+			sofasShop.equipButton = slots.equip;
+			sofasShop.unequipButton = slots.unequip;
+
+			objClick objectsPicker = shops[7].AddComponent<objClick>();
+			objectsPicker.lampi = Child(shops[7], Button("Lamps Category", 9.2f, 0, 0.8f, -3));
+			objectsPicker.fotolii = Child(shops[7], Button("Sofas Category", 10.8f, 0, 0.8f, -3));
+			objectsPicker.lampaShop = shops[9];
+			objectsPicker.fotoliiShop = shops[10];
+
+			startSettings look = Make("Look", 0, 0).AddComponent<startSettings>();
+			look.eyes = eyesShop.eyeSkins;
+			look.monsterSkin = colourShop.monsterSkins;
+			look.TVSkin = tvShop.TVSkins;
+			look.mobilaSkin = sofasShop.mobilaSkins;
+			look.pleoapa = eyelids.GetComponent<SpriteRenderer>();
+			look.somn = sleepAnim.GetComponent<SpriteRenderer>();
+			look.pleoapeColors = Enumerable.Range(0, 9).Select(i => new Color(1, 1 - i / 9f, 1, 1)).ToArray();
+			look.hats = hats;
+			look.glasses = glasses;
+			look.clothes = clothes;
+			look.moustaches = moustaches;
+			look.lamp = lamps;
+			look.eyesColor = pupil;
+			look.monsterColor = colour;
+			look.TVColor = rooms.tv;
+			look.mobilaColor = rooms.sofa;
+
 			GameObject wardrobe = Make("Wardrobe", 0, 0);
 			GameObject wardrobeBack = Button("Wardrobe Back", 2.2f, 4.4f, 0.5f);
 			wardrobeBack.transform.parent = wardrobe.transform;
+			// The wardrobe's two pages hold a button for each thing the pet can wear, shown once it is bought.
+			wardrobePages closets = wardrobe.AddComponent<wardrobePages>();
+			closets.dulap1 = Child(wardrobe, Make("Closet 1", 0, 0));
+			closets.dulap2 = Child(wardrobe, Make("Closet 2", 0, 0));
+			closets.leftarrow = Child(wardrobe, Button("Closet Left", -2.3f, -3.3f, 0.6f, -3));
+			closets.rightarrow = Child(wardrobe, Button("Closet Right", 2.3f, -3.3f, 0.6f, -3));
+			wardrobeManager dresser = wardrobe.AddComponent<wardrobeManager>();
+			dresser.glasses = Hangers(closets.dulap1, "Glasses", 9, 0);
+			dresser.hats = Hangers(closets.dulap1, "Hat", 16, 9);
+			dresser.clothes = Hangers(closets.dulap2, "Clothes", 8, 0);
+			dresser.moustaches = Hangers(closets.dulap2, "Moustache", 9, 8);
+			dresser.equipedGlasses = glasses;
+			dresser.equipedHats = hats;
+			dresser.equipedClothes = clothes;
+			dresser.equipedMoustaches = moustaches;
 			openWardrobe wardrobeToggle = Sounding(wardrobeButton).AddComponent<openWardrobe>();
 			wardrobeToggle.hit = hit;
 			wardrobeToggle.coinsText = coinsObject;
@@ -447,6 +608,66 @@ namespace Example
 			GameObject g = Sprite(name, x, y, z);
 			g.AddComponent<BoxCollider2D>().size = new Vector2(size, size);
 			return g;
+		}
+
+		/// <summary>A shop's slots: an icon with its price and coin mark, and equip and unequip buttons shown once it is bought.</summary>
+		class Slots
+		{
+			public GameObject[] icons, coins, equip, unequip;
+			public TextMesh[] prices;
+			public TextMesh coinsText;
+		}
+
+		/// <summary>Slots in rows of three, spread evenly over the shop's pages.</summary>
+		static Slots ShopSlots(string item, GameObject[] pages, int count)
+		{
+			var slots = new Slots { icons = new GameObject[count], coins = new GameObject[count], equip = new GameObject[count],
+				unequip = new GameObject[count], prices = new TextMesh[count] };
+			int perPage = (count + pages.Length - 1) / pages.Length;
+			for (int i = 0; i < count; i++)
+			{
+				GameObject page = pages[i / perPage];
+				float x = page.transform.position.x - 1.2f + 1.2f * (i % perPage % 3), y = 1.6f - 1.4f * (i % perPage / 3);
+				slots.icons[i] = Child(page, Button(item + " " + i, x, y, 0.8f, -3));
+				slots.prices[i] = Child(slots.icons[i], Make(item + " Price " + i, x, y + 0.3f)).AddComponent<TextMesh>();
+				slots.coins[i] = Child(slots.icons[i], Make(item + " Coin " + i, x - 0.3f, y + 0.3f));
+				slots.equip[i] = Child(page, Button(item + " Equip " + i, x, y - 0.55f, 0.4f, -3));
+				slots.unequip[i] = Child(page, Button(item + " Unequip " + i, x, y - 0.55f, 0.4f, -3));
+				slots.equip[i].SetActive(false);
+				slots.unequip[i].SetActive(false);
+			}
+			slots.coinsText = Child(pages[0], Make(item + " Shop Coins", 10, 4.4f)).AddComponent<TextMesh>();
+			return slots;
+		}
+
+		/// <summary>What the pet or the lamp can wear, hidden.</summary>
+		static GameObject[] Worn(GameObject wearer, string item, int count, float x, float y)
+		{
+			var worn = new GameObject[count];
+			for (int i = 0; i < count; i++)
+			{
+				worn[i] = Child(wearer, Sprite("Worn " + item + " " + i, x, y));
+				worn[i].SetActive(false);
+			}
+			return worn;
+		}
+
+		/// <summary>Hidden wardrobe buttons on a closet page, in rows of five after the first places.</summary>
+		static GameObject[] Hangers(GameObject closet, string item, int count, int firstPlace)
+		{
+			var hangers = new GameObject[count];
+			for (int i = 0; i < count; i++)
+			{
+				int place = firstPlace + i;
+				hangers[i] = Child(closet, Button("Wardrobe " + item + " " + i, -1.8f + 0.9f * (place % 5), 2.4f - 0.9f * (place / 5), 0.7f, -3));
+				hangers[i].SetActive(false);
+			}
+			return hangers;
+		}
+
+		static Sprite[] Sprites(string name, int count)
+		{
+			return Enumerable.Range(0, count).Select(i => new Sprite(name + " " + i)).ToArray();
 		}
 
 		static GameObject Child(GameObject parent, GameObject child)

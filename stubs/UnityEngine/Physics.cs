@@ -235,21 +235,23 @@ namespace UnityEngine
 		/// <summary>Moves the bodies, then raises the contacts that began this step.</summary>
 		internal static void Simulate()
 		{
-			foreach (GameObject g in Engine.objects.Where(g => g.activeInHierarchy).ToList())
+			List<GameObject> active = Engine.objects.Where(g => g.activeInHierarchy).ToList();
+			foreach (GameObject g in active)
 			{
 				Rigidbody2D b = g.rigidbody2D;
 				if (b == null) continue;
 				if (!b.isKinematic) b.velocity += new Vector2(0, Gravity * b.gravityScale * Step);
 				g.transform.position += (Vector3)(b.velocity * Step);
 			}
-			List<Collider2D> all = Colliders();
+			List<Collider2D> all = active.SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled && !c.destroyed).ToList();
+			Rigidbody2D[] bodies = all.Select(c => c.body).ToArray();
 			var now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < all.Count; i++)
 				for (int j = i + 1; j < all.Count; j++)
 				{
 					Collider2D a = all[i], b = all[j];
-					Rigidbody2D ba = a.body, bb = b.body;
-					if ((ba == null && bb == null) || ba == bb || !a.Overlaps(b)) continue;
+					Rigidbody2D ba = bodies[i], bb = bodies[j];
+					if ((ba is null && bb is null) || ReferenceEquals(ba, bb) || !a.Overlaps(b)) continue;
 					now.Add((a, b));
 					if (touching.Contains((a, b))) continue;
 					if (a.isTrigger || b.isTrigger)

@@ -25,6 +25,40 @@ namespace Game.Tests
 			return Example.Scenes.Make(name, x, y);
 		}
 
+		protected static GameObject StartLevel()
+		{
+			Example.Scenes.Register();
+			Engine.LoadScene("Level");
+			Engine.Frame();
+			return GameObject.Find("Monster");
+		}
+
+		protected static int MinutesNow() { return (int)(System.DateTime.UtcNow - new System.DateTime(2014, 10, 1)).TotalMinutes; }
+
+		/// <summary>A hatched pet, last seen the given minutes ago, with its saved coins and bars.</summary>
+		protected static GameObject StartHatched(int coins = 100, float hunger = 100, float sleep = 100, float mood = 100, int minutesAway = 0)
+		{
+			PlayerPrefs.SetInt("currentMonster", 0);
+			PlayerPrefs.SetInt("realTime", MinutesNow() - minutesAway);
+			PlayerPrefs.SetInt("coinCount", coins);
+			PlayerPrefs.SetFloat("hungerCount", hunger);
+			PlayerPrefs.SetFloat("sleepcount", sleep);
+			PlayerPrefs.SetFloat("hygeneCount", mood);
+			return StartLevel();
+		}
+
+		protected static void Tap(string name) { Engine.Tap(GameObject.Find(name).transform.position); }
+
+		protected static void PressKey(KeyCode key)
+		{
+			Engine.HoldKey(key);
+			Engine.Frame();
+			Engine.ReleaseKey(key);
+			Engine.Frame();
+		}
+
+		protected static SpriteRenderer Look(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>(); }
+
 		/// <summary>A minigame's result popup (closeEnd), hidden, with its reward label.</summary>
 		protected static GameObject ResultPopup(string levelName, out TextMesh reward)
 		{

@@ -6,40 +6,6 @@ namespace Game.Tests
 {
 	public class PetTests : EngineTest
 	{
-		static GameObject StartLevel()
-		{
-			Example.Scenes.Register();
-			Engine.LoadScene("Level");
-			Engine.Frame();
-			return GameObject.Find("Monster");
-		}
-
-		static int MinutesNow() { return (int)(System.DateTime.UtcNow - new System.DateTime(2014, 10, 1)).TotalMinutes; }
-
-		/// <summary>A hatched pet, last seen the given minutes ago, with its saved coins and bars.</summary>
-		static GameObject StartHatched(int coins = 100, float hunger = 100, float sleep = 100, float mood = 100, int minutesAway = 0)
-		{
-			PlayerPrefs.SetInt("currentMonster", 0);
-			PlayerPrefs.SetInt("realTime", MinutesNow() - minutesAway);
-			PlayerPrefs.SetInt("coinCount", coins);
-			PlayerPrefs.SetFloat("hungerCount", hunger);
-			PlayerPrefs.SetFloat("sleepcount", sleep);
-			PlayerPrefs.SetFloat("hygeneCount", mood);
-			return StartLevel();
-		}
-
-		static void Tap(string name) { Engine.Tap(GameObject.Find(name).transform.position); }
-
-		static void PressKey(KeyCode key)
-		{
-			Engine.HoldKey(key);
-			Engine.Frame();
-			Engine.ReleaseKey(key);
-			Engine.Frame();
-		}
-
-		static SpriteRenderer Look(string name) { return GameObject.Find(name).GetComponent<SpriteRenderer>(); }
-
 		/// <summary>Opens the slide menu and taps the sleep button that slid out of it.</summary>
 		static void TapSleepButton()
 		{
