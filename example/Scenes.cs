@@ -113,7 +113,8 @@ namespace Example
 			Sounding(rateButton).AddComponent<goToGoogle>().hit = hit;
 			Sounding(facebookButton).AddComponent<goToFacebook>().hit = hit;
 
-			// The shop slides in from the right: a menu of nine shops, the food shop's two pages, back and exit.
+			// The shop slides in from the right: a menu of nine shops in two rows clear of the shops' slots, the food
+			// shop's two pages, back and exit.
 			GameObject shop = Make("Shop", 10, 0);
 			shopMenu categories = Child(shop, Make("Shop Menu", 10, 0)).AddComponent<shopMenu>();
 			string[] shopNames = { "Food", "Eyes", "Monster", "Hat", "Glasses", "Moustache", "Clothes", "Objects", "TV" };
@@ -121,7 +122,7 @@ namespace Example
 			var categoryButtons = new GameObject[9];
 			for (int i = 0; i < 11; i++)
 			{
-				if (i < 9) categoryButtons[i] = Child(categories.gameObject, Button(shopNames[i] + " Category", 8.8f + 1.2f * (i % 3), 1.2f - 1.2f * (i / 3), 0.8f, -3));
+				if (i < 9) categoryButtons[i] = Child(categories.gameObject, Button(shopNames[i] + " Category", i < 5 ? 8 + i : 3.5f + i, i < 5 ? 3 : 2.3f, 0.7f, -3));
 				shops[i] = Child(shop, Make(i < 9 ? shopNames[i] + " Shop" : i == 9 ? "Lamps Shop" : "Sofas Shop", 10, 0));
 				shops[i].SetActive(false);
 			}
@@ -216,7 +217,7 @@ namespace Example
 			GameObject wardrobeButton = Button("Wardrobe Button", -1.8f, 0.8f, 0.6f);
 			GameObject ball = Sprite("Ball", 0, -2);
 			ball.AddComponent<CircleCollider2D>().radius = 0.25f;
-			ball.AddComponent<Rigidbody2D>();
+			ball.AddComponent<Rigidbody2D>().gravityScale = 0;
 			GameObject background = Sprite("Background", 0, 0, 5);
 			GameObject[] roomBars = new GameObject[3];
 			for (int i = 0; i < 3; i++)
@@ -367,8 +368,8 @@ namespace Example
 			sofasShop.unequipButton = slots.unequip;
 
 			objClick objectsPicker = shops[7].AddComponent<objClick>();
-			objectsPicker.lampi = Child(shops[7], Button("Lamps Category", 9.2f, 0, 0.8f, -3));
-			objectsPicker.fotolii = Child(shops[7], Button("Sofas Category", 10.8f, 0, 0.8f, -3));
+			objectsPicker.lampi = Child(shops[7], Button("Lamps Category", 9.5f, -3, 0.7f, -3));
+			objectsPicker.fotolii = Child(shops[7], Button("Sofas Category", 10.5f, -3, 0.7f, -3));
 			objectsPicker.lampaShop = shops[9];
 			objectsPicker.fotoliiShop = shops[10];
 
@@ -526,7 +527,7 @@ namespace Example
 			}
 			ball.AddComponent<swipeBall>().infos = infos;
 			disableAll blocker = Make("Disable All", 0, 0).AddComponent<disableAll>();
-			blocker.toDisable = new[] { fridge, playButton };
+			blocker.toDisable = new[] { poop, fridge, playButton };
 			blocker.whenDisable = infos;
 
 			GameObject buttonsObject = Make("Buttons", 0, 0);

@@ -35,10 +35,12 @@ namespace Game.Tests
 
 		protected static int MinutesNow() { return (int)(System.DateTime.UtcNow - new System.DateTime(2014, 10, 1)).TotalMinutes; }
 
-		/// <summary>A hatched pet, last seen the given minutes ago, with its saved coins and bars.</summary>
+		/// <summary>A hatched pet wearing nothing, last seen the given minutes ago, with its saved coins and bars.</summary>
 		protected static GameObject StartHatched(int coins = 100, float hunger = 100, float sleep = 100, float mood = 100, int minutesAway = 0)
 		{
 			PlayerPrefs.SetInt("currentMonster", 0);
+			foreach (string worn in new[] { "currentMobila", "currentHat", "currentClothes", "currentGlasses", "currentMoustache", "currentLamp" })
+				PlayerPrefs.SetInt(worn, -1);
 			PlayerPrefs.SetInt("realTime", MinutesNow() - minutesAway);
 			PlayerPrefs.SetInt("coinCount", coins);
 			PlayerPrefs.SetFloat("hungerCount", hunger);
