@@ -510,10 +510,6 @@ namespace Example
 			gamesControl.toD = new GameObject[0];
 			gamesControl.om = menu;
 			gamesControl.os = settings;
-			fromGameEnter fromGame = Make("From Game", 0, 0).AddComponent<fromGameEnter>();
-			fromGame.bg = rooms;
-			fromGame.backButton = backButton;
-			fromGame.GamesMenu = gamesMenu;
 
 			// Each bar's info panel covers the screen until it is tapped.
 			GameObject[] actionButtons = { hungerInfoButton, sleepInfoButton, happinessInfoButton, leftArrow, rightArrow, monster };
@@ -581,6 +577,11 @@ namespace Example
 			buttons.toE = new[] { menuButton, settingsButton };
 			buttons.foodAnchor = anchor.transform;
 			swallow.bt = buttons;
+			// After the buttons, whose Start hides the back button that a return from a game shows.
+			fromGameEnter fromGame = Make("From Game", 0, 0).AddComponent<fromGameEnter>();
+			fromGame.bg = rooms;
+			fromGame.backButton = backButton;
+			fromGame.GamesMenu = gamesMenu;
 
 			Make("Level Star", 2.3f, 4.6f).AddComponent<levelScript>().ps = Particles("Level Up");
 			Make("Notifications", 0, 0).AddComponent<notification>();

@@ -38,8 +38,9 @@ public class GamesMenu : MonoBehaviour {
 	}
 
 	public static void choose(string game){
-		// Adds 25 to bar 2 before the scene is replaced.
+		// Adds 25 to bar 2 and grows the level star before the scene is replaced.
 		CountControl.Bars[2].amount += 25;
+		levelScript.IncreaseFromGames(5);
 		UnityEngine.Application.LoadLevel(game);
 	}
 }

@@ -21,9 +21,9 @@ public class Percentage : MonoBehaviour {
 		{
 			// Progress never goes backwards, so moving the cursor back down keeps the best value.
 			if (value < _percentage) { return; }
-            if (value >= 100) { FollowGame.over(); }
             _percentage = value;
 			displayed.text = value + "%";
+            if (value >= 100) { FollowGame.over(); }
 
 		}
 	}

@@ -19,6 +19,7 @@ public class levelScript : MonoBehaviour
 		// fill.
 		currentLevel = PlayerPrefs.GetInt("currentTamaLevel", 0);
 		amount = PlayerPrefs.GetFloat("levelStar", 0);
+		xp = amount;
 
 	}
 
@@ -50,15 +51,16 @@ public class levelScript : MonoBehaviour
 
 	void Update()
 	{
-		// Each frame the fill is overwritten with xp rather than added to it.
+		// Each frame the fill shows xp, which Start seeds with the saved fill.
 		amount = xp;
 		myLevel = currentLevel + 1;
 		//check if the amount reached 100, then level up 
 		if (amount >= 100)
 		{
 			StartCoroutine(playOneSec());
-			//subtract hundred so it starts from scratch again
-			amount -= 100;
+			//subtract hundred so it starts from scratch again, saved at once in case the scene changes this frame
+			xp -= 100;
+			amount = xp;
 			//level up
 			currentLevel++;
 		}
@@ -71,7 +73,7 @@ public class levelScript : MonoBehaviour
 	{
 		// Gain shrinks as level rises: increase 5 at level 1 gives 50, at level 2 gives 25.
 		// Integer increase*10 is divided as float.
-		xp = increase*10/oR.myLevel;
+		xp += increase*10/oR.myLevel;
 	}
 
 	IEnumerator playOneSec()
