@@ -69,6 +69,8 @@ namespace Game.Tests
 			closeEnd popup = result.AddComponent<closeEnd>();
 			popup.x = Make("x", -1, -3);
 			popup.g = Make("g", 1, -3);
+			popup.x.AddComponent<BoxCollider2D>();
+			popup.g.AddComponent<BoxCollider2D>();
 			popup.tiles = new GameObject[0];
 			popup.levelName = levelName;
 			GameObject label = Make("Reward");
