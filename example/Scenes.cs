@@ -25,7 +25,8 @@ namespace Example
 			GameObject cameraObject = Make("Main Camera", 0, 0, -10);
 			cameraObject.tag = "MainCamera";
 			cameraObject.AddComponent<Camera>();
-			Make("Pointer", 0, 0).AddComponent<followClicks>();
+			GameObject pointer = Make("Pointer", 0, 0);
+			pointer.AddComponent<followClicks>();
 
 			GameObject music = Make("Music", 0, 0);
 			music.AddComponent<AudioSource>().clip = new AudioClip("music");
@@ -56,7 +57,7 @@ namespace Example
 			GameObject eyes = Child(holder, Make("Eyes", 0, -0.6f));
 			GameObject pupil = Child(eyes, Sprite("Pupil", 0, -0.6f));
 			eyeFollowM1 follow = eyes.AddComponent<eyeFollowM1>();
-			follow.direction = GameObject.Find("Pointer").transform;
+			follow.direction = pointer.transform;
 			follow.limits = follow.anchor = eyes;
 			follow.eyes = pupil;
 			follow.Eyes = Child(eyes, Sprite("Eye Whites", 0, -0.6f));
@@ -605,7 +606,7 @@ namespace Example
 		}
 
 		/// <summary>A sprite that takes taps over a square of the given side.</summary>
-		static GameObject Button(string name, float x, float y, float size, float z = 0)
+		public static GameObject Button(string name, float x, float y, float size = 1, float z = 0)
 		{
 			GameObject g = Sprite(name, x, y, z);
 			g.AddComponent<BoxCollider2D>().size = new Vector2(size, size);

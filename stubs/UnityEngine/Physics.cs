@@ -206,10 +206,11 @@ namespace UnityEngine
 		internal const float Gravity = -9.81f;
 		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
-		internal static List<Collider2D> Colliders()
+		internal static List<Collider2D> Colliders() { return Colliders(Engine.objects.Where(g => g.activeInHierarchy)); }
+
+		static List<Collider2D> Colliders(IEnumerable<GameObject> active)
 		{
-			return Engine.objects.Where(g => g.activeInHierarchy)
-				.SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled && !c.destroyed).ToList();
+			return active.SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled && !c.destroyed).ToList();
 		}
 
 		/// <summary>The collider under the point; where several are, the one with the lowest z.</summary>
@@ -243,7 +244,7 @@ namespace UnityEngine
 				if (!b.isKinematic) b.velocity += new Vector2(0, Gravity * b.gravityScale * Step);
 				g.transform.position += (Vector3)(b.velocity * Step);
 			}
-			List<Collider2D> all = active.SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled && !c.destroyed).ToList();
+			List<Collider2D> all = Colliders(active);
 			Rigidbody2D[] bodies = all.Select(c => c.body).ToArray();
 			var now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < all.Count; i++)

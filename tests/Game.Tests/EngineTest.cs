@@ -49,7 +49,14 @@ namespace Game.Tests
 			return StartLevel();
 		}
 
-		protected static void Tap(string name) { Engine.Tap(GameObject.Find(name).transform.position); }
+		protected static void Tap(string name, float frameLength = Engine.FrameLength)
+		{
+			Engine.Tap(GameObject.Find(name).transform.position, frameLength);
+		}
+
+		protected static string Text(string name) { return GameObject.Find(name).GetComponent<TextMesh>().text; }
+
+		protected static bool Tappable(string name) { return GameObject.Find(name).GetComponent<Collider2D>().enabled; }
 
 		protected static void PressKey(KeyCode key)
 		{
@@ -67,10 +74,8 @@ namespace Game.Tests
 			GameObject result = Make("Result");
 			result.AddComponent<AudioSource>();
 			closeEnd popup = result.AddComponent<closeEnd>();
-			popup.x = Make("x", -1, -3);
-			popup.g = Make("g", 1, -3);
-			popup.x.AddComponent<BoxCollider2D>();
-			popup.g.AddComponent<BoxCollider2D>();
+			popup.x = Example.Scenes.Button("x", -1, -3);
+			popup.g = Example.Scenes.Button("g", 1, -3);
 			popup.tiles = new GameObject[0];
 			popup.levelName = levelName;
 			GameObject label = Make("Reward");

@@ -7,8 +7,6 @@ namespace Game.Tests
 {
 	public class MainScreenTests : EngineTest
 	{
-		static bool Tappable(string name) { return GameObject.Find(name).GetComponent<Collider2D>().enabled; }
-
 		static Vector2 At(string name) { return GameObject.Find(name).transform.position; }
 
 		[Fact]

@@ -6,15 +6,6 @@ namespace Game.Tests
 {
 	public class MinigameTests : EngineTest
 	{
-		static GameObject Button(string name, float x, float y, float size = 1)
-		{
-			GameObject button = Make(name, x, y);
-			button.AddComponent<BoxCollider2D>().size = new Vector2(size, size);
-			return button;
-		}
-
-		static string Text(string name) { return GameObject.Find(name).GetComponent<TextMesh>().text; }
-
 		int builds;
 
 		/// <summary>A minigame's popups: its intro over a tile, its result (shown or not) and a restart button.</summary>
@@ -22,18 +13,18 @@ namespace Game.Tests
 		{
 			builds++;
 			MainCamera();
-			GameObject tile = Button("Tile", 0, -4);
+			GameObject tile = Example.Scenes.Button("Tile", 0, -4);
 			GameObject intro = Make("Intro");
 			intro.AddComponent<AudioSource>();
 			closeInfo info = intro.AddComponent<closeInfo>();
-			info.x = Button("Intro x", -1, 1);
-			info.g = Button("Intro g", 1, 1);
+			info.x = Example.Scenes.Button("Intro x", -1, 1);
+			info.g = Example.Scenes.Button("Intro g", 1, 1);
 			info.levelName = "Pong";
 			info.tiles = new[] { tile };
 			GameObject result = ResultPopup("Pong", out TextMesh reward);
 			result.GetComponent<closeEnd>().tiles = new[] { tile };
 			result.SetActive(showResult);
-			Button("Restart", 2, 4).AddComponent<restartMinigame>();
+			Example.Scenes.Button("Restart", 2, 4).AddComponent<restartMinigame>();
 		}
 
 		[Fact]
@@ -46,7 +37,7 @@ namespace Game.Tests
 			Engine.LoadScene("Pong");
 			Engine.Frame();
 			Assert.Equal(0, Time.timeScale);
-			Assert.False(GameObject.Find("Tile").GetComponent<Collider2D>().enabled);
+			Assert.False(Tappable("Tile"));
 
 			// x goes back to the games menu.
 			Tap("Intro x");
@@ -59,11 +50,11 @@ namespace Game.Tests
 			Tap("Intro g");
 			Assert.Equal(1, Time.timeScale);
 			Assert.Null(GameObject.Find("Intro"));
-			Assert.True(GameObject.Find("Tile").GetComponent<Collider2D>().enabled);
+			Assert.True(Tappable("Tile"));
 			Tap("Restart");
 			Assert.Equal(3, builds);
 			Assert.Null(GameObject.Find("Intro"));
-			Assert.True(GameObject.Find("Tile").GetComponent<Collider2D>().enabled);
+			Assert.True(Tappable("Tile"));
 
 			// The result freezes play; g plays again without the intro, x goes back and brings the intro back.
 			showResult = true;
@@ -107,7 +98,7 @@ namespace Game.Tests
 		static void BuildPong()
 		{
 			MainCamera();
-			GameObject start = Button("Start Button", 0, -1);
+			GameObject start = Example.Scenes.Button("Start Button", 0, -1);
 			GameObject left = Make("Left Edge", -3, 0), right = Make("Right Edge", 3, 0);
 			left.AddComponent<BoxCollider2D>().size = right.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 12);
 			GameObject player = Make("Player Paddle", 0, -4), enemy = Make("Enemy Paddle", 0, 4);

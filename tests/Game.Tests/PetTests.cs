@@ -48,8 +48,8 @@ namespace Game.Tests
 			Tap("Fridge");
 			GameObject menu = GameObject.Find("Food Menu");
 			Assert.NotNull(menu);
-			Assert.Equal("2", GameObject.Find("Juice Counter").GetComponent<TextMesh>().text);
-			Assert.Equal("0", GameObject.Find("Carrot Counter").GetComponent<TextMesh>().text);
+			Assert.Equal("2", Text("Juice Counter"));
+			Assert.Equal("0", Text("Carrot Counter"));
 
 			// A food with no stock does nothing; one in stock hangs from the anchor and closes the menu.
 			GameObject anchor = GameObject.Find("food");
@@ -105,8 +105,8 @@ namespace Game.Tests
 			Tap("Right Arrow");
 			Engine.Run(0.6f);
 			Tap("Fridge");
-			Assert.Equal("1", GameObject.Find("Cherry Counter").GetComponent<TextMesh>().text);
-			Assert.Equal("1", GameObject.Find("Omlete Counter").GetComponent<TextMesh>().text);
+			Assert.Equal("1", Text("Cherry Counter"));
+			Assert.Equal("1", Text("Omlete Counter"));
 			Tap("Cherry");
 			Assert.Equal(0, PlayerPrefs.GetInt("cherryCount"));
 			Assert.Equal(45, GameObject.Find("Buttons").GetComponent<ButtonControl>().restoreAmount);
@@ -124,8 +124,8 @@ namespace Game.Tests
 			Assert.NotNull(GameObject.Find("Sleep Animation"));
 			Assert.NotNull(GameObject.Find("Zzz"));
 			Assert.NotNull(GameObject.Find("Shadow"));
-			Assert.False(GameObject.Find("Left Arrow").GetComponent<Collider2D>().enabled);
-			Assert.False(GameObject.Find("Right Arrow").GetComponent<Collider2D>().enabled);
+			Assert.False(Tappable("Left Arrow"));
+			Assert.False(Tappable("Right Arrow"));
 
 			float before = CountControl.Bars[1].amount;
 			Engine.Run(1);
@@ -134,7 +134,7 @@ namespace Game.Tests
 			TapSleepButton();
 			Assert.Null(GameObject.Find("Sleep Animation"));
 			Assert.Null(GameObject.Find("Zzz"));
-			Assert.True(GameObject.Find("Left Arrow").GetComponent<Collider2D>().enabled);
+			Assert.True(Tappable("Left Arrow"));
 			Assert.Equal(2, PlayerPrefs.GetInt("background"));
 		}
 
@@ -177,7 +177,7 @@ namespace Game.Tests
 			Tap("Poop");
 			Assert.Null(GameObject.Find("Poop"));
 			Assert.Equal(12, PlayerPrefs.GetInt("coinCount"));
-			Assert.Equal("12", GameObject.Find("Coins").GetComponent<TextMesh>().text);
+			Assert.Equal("12", Text("Coins"));
 		}
 
 		[Fact]
@@ -252,7 +252,7 @@ namespace Game.Tests
 			StartHatched(coins: 5);
 			PressKey(KeyCode.X);
 			Assert.Equal(5, Coins.coinCount);
-			Assert.Equal("5", GameObject.Find("Coins").GetComponent<TextMesh>().text);
+			Assert.Equal("5", Text("Coins"));
 		}
 
 		[Fact]
@@ -292,12 +292,12 @@ namespace Game.Tests
 			Assert.StartsWith("monster ", look.sprite.name);
 			Assert.Equal(look.sprite.name, "monster " + PlayerPrefs.GetInt("currentMonster", -1));
 			Assert.Equal(100, Coins.coinCount);
-			Assert.Equal("100", GameObject.Find("Coins").GetComponent<TextMesh>().text);
+			Assert.Equal("100", Text("Coins"));
 			foreach (CountControl.Bar bar in CountControl.Bars) Assert.Equal(100f, bar.amount);
 			Assert.Equal(-1, PlayerPrefs.GetInt("currentHat", 0));
 			Assert.True(GameObject.Find("Eyes"));
 			Assert.True(GameObject.Find("GUI"));
-			Assert.Contains("my name is\n   Octo", GameObject.Find("Name").GetComponent<TextMesh>().text);
+			Assert.Contains("my name is\n   Octo", Text("Name"));
 
 			Engine.Run(5.1f);
 			Assert.Null(GameObject.Find("Name"));

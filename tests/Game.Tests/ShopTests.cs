@@ -5,16 +5,6 @@ namespace Game.Tests
 {
 	public class ShopTests : EngineTest
 	{
-		/// <summary>A tap whose press and release frames each hold one physics step, for the shop that reads clicks in FixedUpdate.</summary>
-		static void TapStep(string name)
-		{
-			Engine.PointAtWorld(GameObject.Find(name).transform.position);
-			Engine.Press();
-			Engine.Frame(0.02f);
-			Engine.Release();
-			Engine.Frame(0.02f);
-		}
-
 		static void OpenShop(params string[] categories)
 		{
 			Tap("Menu");
@@ -30,7 +20,7 @@ namespace Game.Tests
 
 		static bool Shown(string name) { return GameObject.Find(name) != null; }
 
-		static int Price(string item, int slot) { return int.Parse(GameObject.Find(item + " Price " + slot).GetComponent<TextMesh>().text); }
+		static int Price(string item, int slot) { return int.Parse(Text(item + " Price " + slot)); }
 
 		[Fact]
 		public void J11_The_food_shop_charges_its_price_adds_stock_turns_its_pages_and_closes()
@@ -39,12 +29,12 @@ namespace Game.Tests
 			OpenShop("Food Category");
 			Assert.False(Shown("Shop Menu"));
 			Assert.True(Shown("Food Shop") && Shown("Shop Back"));
-			Assert.Equal("10", GameObject.Find("Carrot Shop Price").GetComponent<TextMesh>().text);
+			Assert.Equal("10", Text("Carrot Shop Price"));
 
 			Tap("Carrot Icon");
 			Tap("Broccoli Icon");
 			Assert.Equal(5, PlayerPrefs.GetInt("coinCount"));
-			Assert.Equal("5", GameObject.Find("Shop Coins").GetComponent<TextMesh>().text);
+			Assert.Equal("5", Text("Shop Coins"));
 			Tap("Broccoli Icon");
 			Assert.Equal(5, PlayerPrefs.GetInt("coinCount"));
 			Assert.Equal(1, PlayerPrefs.GetInt("carrotCount"));
@@ -156,12 +146,13 @@ namespace Game.Tests
 				OpenShop(path);
 				int slot = item == "Clothes" ? 7 : 8;
 				string worn = wornName.Replace("9", slot.ToString());
-				TapStep(item + " " + slot);
+				// Frames of one physics step each, for the shop that reads taps in FixedUpdate.
+				Tap(item + " " + slot, 0.02f);
 				Assert.Equal(5000 - Price(item, slot), PlayerPrefs.GetInt("coinCount"));
-				TapStep(item + " Equip " + slot);
+				Tap(item + " Equip " + slot, 0.02f);
 				Assert.Equal(slot, PlayerPrefs.GetInt(key));
 				Assert.True(Shown(worn));
-				TapStep(item + " Unequip " + slot);
+				Tap(item + " Unequip " + slot, 0.02f);
 				Assert.Equal(-1, PlayerPrefs.GetInt(key));
 				Assert.False(Shown(worn));
 			}
@@ -206,6 +197,5 @@ namespace Game.Tests
 			Assert.True(Tappable("Wardrobe Button"));
 		}
 
-		static bool Tappable(string name) { return GameObject.Find(name).GetComponent<Collider2D>().enabled; }
 	}
 }
