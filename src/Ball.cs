@@ -67,6 +67,7 @@ public class Ball : MonoBehaviour
 		else if (other.gameObject.name == "Top Edge") // Este es para cuando ha colisionado con el techo
 		{
 			Stop ();
+			transform.parent = container;
 		}
 	}
 

@@ -45,13 +45,20 @@ public class Spawner : MonoBehaviour {
 		if (shot != null && shot.name == "Moving Ball") {
 			return;
 		}
+		// The game ends once the shot's pops are scored, so the result pays them too.
+		if (gameOver && !resetMenu.activeSelf) {
+			Coins.increaseFromGame(BubbleScore.score);
+			resetMenu.SetActive(true);
+		}
 		if (next == null && !gameOver) {
 			next = newBall(transform.position);
 		}
-		if (Input.GetMouseButtonDown(0) && !gameOver && Time.timeScale > 0) {
+		// Only a tap above the launcher shoots, since nothing stops a ball below it.
+		Vector2 target = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		if (Input.GetMouseButtonDown(0) && !gameOver && Time.timeScale > 0 && target.y > transform.position.y) {
 			shot = next;
 			next = null;
-			shot.LaunchInDir(Camera.main.ScreenToWorldPoint(Input.mousePosition));
+			shot.LaunchInDir(target);
 			// The shot passes through for a tenth of a second, so it clears the launcher.
 			StartCoroutine(shot.DisableCollider(0.1f));
 		}
@@ -66,14 +73,12 @@ public class Spawner : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A ball that stops below the line ends the game: it pays the score and shows the result.
+	/// A ball that stops below the line ends the game; the next Update pays the score and shows the result.
 	/// </summary>
 	public void CheckBounds (Vector2 pos) {
 		if (pos.y >= line) {
 			return;
 		}
 		gameOver = true;
-		Coins.increaseFromGame(BubbleScore.score);
-		resetMenu.SetActive(true);
 	}
 }

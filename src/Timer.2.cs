@@ -11,10 +11,10 @@ public class Timer : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Truncating to whole seconds shows 3, 2, 1. Time stays frozen until 4 real seconds have
+		// Truncating the time passed to whole seconds shows 3, 2, 1. Time stays frozen until 4 real seconds have
 		// passed.
 		if(Time.realtimeSinceStartup < begin+ 3){
-			timer.text = ((int)begin +3 - (int)Time.realtimeSinceStartup)+ " ";
+			timer.text = (3 - (int)(Time.realtimeSinceStartup - begin))+ " ";
 		}
 		else{
 			timer.text = "Start!";

@@ -14,7 +14,7 @@ public class WaitAndStart : MonoBehaviour {
 		// Real time is used because timeScale is zero here. It counts 3, 2, 1, then shows Start!
 		// for one more second.
 		if(Time.realtimeSinceStartup < begin+ 3){
-			timer.text = ((int)begin + 3 - (int)Time.realtimeSinceStartup)+ " ";
+			timer.text = (3 - (int)(Time.realtimeSinceStartup - begin))+ " ";
 		}
 		else{
 			timer.text = "Start!";

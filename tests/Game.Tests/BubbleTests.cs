@@ -12,7 +12,7 @@ namespace Game.Tests
 		GameObject result;
 
 		/// <summary>The Bubble scene: walls at the screen's edges, "Balls", the launcher under column 5, and a ball prefab.</summary>
-		void BuildBoard()
+		void BuildBoard(int rows = 3)
 		{
 			MainCamera();
 			float x = Camera.main.ViewportToWorldPoint(Vector2.one).x, y = Camera.main.ViewportToWorldPoint(Vector2.one).y;
@@ -40,7 +40,7 @@ namespace Game.Tests
 			spawner = Make("Spawner", -x + 0.25f + 5 * 0.5f, -4).AddComponent<Spawner>();
 			spawner.ball = prefab;
 			spawner.colors = new[] { Red, Blue };
-			spawner.rows = 3;
+			spawner.rows = rows;
 			spawner.line = 3;
 			spawner.resetMenu = result;
 			spawner.info = info;
@@ -98,21 +98,45 @@ namespace Game.Tests
 			Assert.Equal(18, balls.Cast<Transform>().Count());
 			Assert.Equal(new[] { 6, 7, 8, 9, 10 }, balls.Cast<Transform>().Where(t => t.position.y < 4).Select(t => Grid(t).Item2).OrderBy(c => c));
 
-			// Pairs of two new colours hang in a column under row 0 until one stops below the line.
-			Color green = Color.green, yellow = Color.yellow;
+			// A tap below the launcher shoots nothing.
+			Engine.Tap(spawner.transform.position - new Vector3(0, 1, 0));
+			Engine.Run(1.2f);
+			Assert.Equal("Ball", Physics2D.OverlapPoint(spawner.transform.position).name);
+
+			// Two green balls, then yellow ones, hang in a column under row 0 until one stops below the line.
+			// That last shot pops three yellows, and the result pays them too.
 			for (int shots = 0; !spawner.gameOver && shots < 6; shots++)
 			{
-				Shoot(shots / 2 % 2 == 0 ? green : yellow);
 				Assert.Equal(22, BubbleScore.score);
+				Shoot(shots < 2 ? Color.green : Color.yellow);
 			}
 			Assert.True(spawner.gameOver);
 			Assert.True(result.activeSelf);
-			Assert.Equal("22 ", GameObject.Find("Reward").GetComponent<TextMesh>().text);
-			Assert.Equal(122, PlayerPrefs.GetInt("coinCount"));
+			Assert.Equal("28 ", GameObject.Find("Reward").GetComponent<TextMesh>().text);
+			Assert.Equal(128, PlayerPrefs.GetInt("coinCount"));
 
 			Engine.Tap(spawner.transform.position + new Vector3(0, 5, 0));
 			Engine.Run(1);
-			Assert.Equal(122, PlayerPrefs.GetInt("coinCount"));
+			Assert.Equal(128, PlayerPrefs.GetInt("coinCount"));
+		}
+
+		[Fact]
+		public void J24_A_shot_stopped_by_the_top_edge_holds_up_the_balls_under_it()
+		{
+			// One red row with a gap over the launcher: a blue shot goes through to the top edge, a green one sticks under it.
+			BuildBoard(1);
+			Ball[,] grid = Grid();
+			foreach (Ball b in grid) if (b != null) Paint(b, Red);
+			Object.Destroy(grid[0, 5].gameObject);
+			Shoot(Blue);
+			Shoot(Color.green);
+
+			// A red shot to the left pops columns 0 to 4; the blue and green balls stay.
+			Paint(Physics2D.OverlapPoint(spawner.transform.position).GetComponent<Ball>(), Red);
+			Engine.Tap(new Vector2(grid[0, 2].transform.position.x, 4.25f));
+			Engine.Run(1.2f);
+			Assert.Equal(12, BubbleScore.score);
+			Assert.Equal(new[] { 5, 5, 6, 7, 8, 9, 10 }, balls.Cast<Transform>().Select(t => Grid(t).Item2).OrderBy(c => c));
 		}
 	}
 }

@@ -79,7 +79,7 @@ namespace Game.Tests
 			popup.tiles = new GameObject[0];
 			popup.levelName = levelName;
 			GameObject label = Make("Reward");
-			label.transform.parent = result.transform;
+			foreach (GameObject part in new[] { popup.x, popup.g, label }) part.transform.parent = result.transform;
 			reward = label.AddComponent<TextMesh>();
 			result.SetActive(false);
 			return result;

@@ -74,6 +74,7 @@ namespace Game.Tests
 		public void J18_WaitAndStart_and_Timer_count_down_on_real_time_while_time_is_frozen()
 		{
 			MainCamera();
+			Engine.Run(0.6f);
 			GameObject first = Make("Countdown");
 			first.AddComponent<TextMesh>();
 			Make("Counter").AddComponent<WaitAndStart>().timer = first.GetComponent<TextMesh>();
@@ -82,12 +83,14 @@ namespace Game.Tests
 			Make("Counter 2").AddComponent<Timer>().timer = second.GetComponent<TextMesh>();
 			Engine.Frame();
 
-			foreach (string shown in new[] { "3 ", "2 ", "1 ", "Start!" })
+			// They start part-way through a second, and each count shows for a whole second.
+			Engine.Run(0.25f);
+			foreach (string shown in new[] { "3 ", "3 ", "2 ", "2 ", "1 ", "1 ", "Start!", "Start!" })
 			{
 				Assert.Equal(shown, Text("Countdown"));
 				Assert.Equal(shown, Text("Countdown 2"));
 				Assert.Equal(0, Time.timeScale);
-				Engine.Run(1);
+				Engine.Run(0.5f);
 			}
 			Assert.Equal(1, Time.timeScale);
 			Assert.Null(GameObject.Find("Countdown"));
