@@ -434,6 +434,8 @@ namespace Example
 			control.shadow = Make("Shadow", 0, -2.2f);
 			control.sleepAnim = sleepAnim;
 			control.zzzAnim = Make("Zzz", 0.5f, 0.5f);
+			// Hidden until the sleep button shows them.
+			foreach (GameObject sleeping in new[] { sleepAnim, control.shadow, control.zzzAnim }) sleeping.SetActive(false);
 			control.sleepDis = new[] { leftArrow, rightArrow };
 			control.sleepButton = sleepButton;
 			control.pieces = new[] { Particles("Shell Left"), Particles("Shell Right") };

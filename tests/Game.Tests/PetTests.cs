@@ -73,6 +73,7 @@ namespace Game.Tests
 			Assert.True(GameObject.Find("Body").GetComponent<Animator>().enabled);
 			Assert.Contains(GameObject.Find("Mouth").audio.played, c => c.name == "yummy");
 			Assert.Empty(anchor.transform.Cast<Transform>());
+			Assert.Equal(new Vector2(-0.75f, -2.4f), (Vector2)anchor.transform.position);
 			Engine.Run(1.1f);
 			Assert.False(GameObject.Find("Body").GetComponent<Animator>().enabled);
 
@@ -120,6 +121,7 @@ namespace Game.Tests
 		public void J4_The_sleep_button_puts_the_pet_to_sleep_in_the_living_room_and_wakes_it()
 		{
 			StartHatched(sleep: 50);
+			Assert.All(new[] { "Sleep Animation", "Zzz", "Shadow" }, name => Assert.Null(GameObject.Find(name)));
 			TapSleepButton();
 			Assert.NotNull(GameObject.Find("Sleep Animation"));
 			Assert.NotNull(GameObject.Find("Zzz"));
@@ -154,7 +156,8 @@ namespace Game.Tests
 			Assert.True(GameObject.Find("Eyelids").GetComponent<Animator>().enabled);
 			Assert.Equal("idle", GameObject.Find("Mouth").audio.played.Last().name);
 
-			// A zzz rises from the sleeping pet and is gone above 2.3; the next one is a second behind it.
+			// No zzz while awake. One rises from the sleeping pet and is gone above 2.3; the next one is a second behind it.
+			Assert.Null(GameObject.Find("Zzz Letter(Clone)"));
 			TapSleepButton();
 			Engine.Run(2.5f);
 			float first = GameObject.Find("Zzz Letter(Clone)").transform.position.y;
