@@ -219,6 +219,8 @@ namespace Example
 			GameObject ball = Sprite("Ball", 0, -2);
 			ball.AddComponent<CircleCollider2D>().radius = 0.25f;
 			ball.AddComponent<Rigidbody2D>().gravityScale = 0;
+			// A ceiling just above the view sends a ball thrown upward back into the room.
+			Make("Ceiling", 0, 5.5f).AddComponent<BoxCollider2D>().size = new Vector2(6, 1);
 			GameObject background = Sprite("Background", 0, 0, 5);
 			GameObject[] roomBars = new GameObject[3];
 			for (int i = 0; i < 3; i++)
@@ -242,7 +244,7 @@ namespace Example
 			rooms.ball = ball;
 			rooms.wardrobe = wardrobeButton;
 			rooms.sleep = sleepButton;
-			rooms.sofa = Sprite("Sofa", 1.3f, -0.35f);
+			rooms.sofa = Make("Sofa", 1.3f, -0.35f);
 			rooms.lamp = Sprite("Lamp", -0.15f, -1.35f);
 			rooms.tv = Sprite("TV", -1, 1.7f);
 			rooms.frigider = Sprite("Frigider", -1.6f, 0.65f);
@@ -253,6 +255,8 @@ namespace Example
 			GameObject[] hats = Worn(holder, "Hat", 16, 0, -0.2f), glasses = Worn(holder, "Glasses", 9, 0, -0.6f),
 				moustaches = Worn(holder, "Moustache", 9, 0, -1.3f), clothes = Worn(holder, "Clothes", 8, 0, -1.8f),
 				lamps = Worn(rooms.lamp, "Lamp Style", 9, -0.15f, -1.35f);
+			// The worn sofa's look hangs on the room's sofa, so it hides with it.
+			GameObject sofaLook = Child(rooms.sofa, Sprite("Sofa Look", 1.3f, -0.35f));
 			sleepAnim.AddComponent<SpriteRenderer>();
 
 			buyEyes eyesShop = Sounding(shops[1]).AddComponent<buyEyes>();
@@ -363,7 +367,7 @@ namespace Example
 			sofasShop.mobilaSkins = Sprites("sofa", 9);
 			sofasShop.prices = slots.prices;
 			sofasShop.coins = slots.coins;
-			sofasShop.currentmobila = rooms.sofa.GetComponent<SpriteRenderer>();
+			sofasShop.currentmobila = sofaLook.GetComponent<SpriteRenderer>();
 			sofasShop.coinsText = slots.coinsText;
 			sofasShop.equipButton = slots.equip;
 			sofasShop.unequipButton = slots.unequip;
@@ -390,7 +394,7 @@ namespace Example
 			look.eyesColor = pupil;
 			look.monsterColor = colour;
 			look.TVColor = rooms.tv;
-			look.mobilaColor = rooms.sofa;
+			look.mobilaColor = sofaLook;
 
 			GameObject wardrobe = Make("Wardrobe", 0, 0);
 			GameObject wardrobeBack = Button("Wardrobe Back", 2.2f, 4.4f, 0.5f);

@@ -13,6 +13,7 @@ namespace Game.Tests
 		public void J5_The_arrows_go_round_the_three_rooms_both_ways_and_ignore_a_tap_within_the_lockout()
 		{
 			StartHatched();
+			PlayerPrefs.SetInt("currentMobila", 2);
 			backgroundManager rooms = GameObject.Find("Background Manager").GetComponent<backgroundManager>();
 			string[] names = { "kitchen", "play room", "living room" };
 			foreach ((string arrow, int[] order) in new[] { ("Right Arrow", new[] { 0, 1, 2 }), ("Left Arrow", new[] { 1, 0, 2 }) })
@@ -32,6 +33,7 @@ namespace Game.Tests
 					Assert.Equal(room == 1, rooms.play.activeSelf && rooms.ball.activeSelf && rooms.tv.activeSelf);
 					Assert.Equal(room == 2, rooms.wardrobe.activeSelf && rooms.sleep.activeSelf);
 					Assert.False(room != 1 && (rooms.play.activeSelf || rooms.tv.activeSelf));
+					Assert.Equal(room == 2, rooms.sofa.activeSelf);
 				}
 		}
 
@@ -141,23 +143,23 @@ namespace Game.Tests
 			Engine.PointAtWorld(ball.transform.position);
 			Engine.Press();
 			Engine.Frame();
-			Engine.PointAtWorld(new Vector2(0.4f, -2f));
+			Engine.PointAtWorld(new Vector2(0.1f, -1.5f));
 			Engine.Frame();
-			Assert.Equal(0.4f, ball.transform.position.x, 3);
-			Engine.PointAtWorld(new Vector2(0.8f, -1.6f));
+			Assert.Equal(0.1f, ball.transform.position.x, 3);
+			Engine.PointAtWorld(new Vector2(0.2f, -1f));
 			Engine.Frame();
 			Engine.Release();
 			Engine.Frame();
 			Vector2 velocity = ball.GetComponent<Rigidbody2D>().velocity;
-			// The drag from the press to the release went 0.8 right and 0.4 up.
-			Assert.True(velocity.y > 0);
-			Assert.Equal(2 * velocity.y, velocity.x, 3);
+			// The drag from the press to the release went 0.2 right and 1 up.
+			Assert.True(velocity.x > 0);
+			Assert.Equal(5 * velocity.x, velocity.y, 3);
 
-			for (int i = 0; i < 180; i++)
+			for (int i = 0; i < 600; i++)
 			{
 				Engine.Frame();
 				Assert.InRange(ball.transform.position.x, -2.1f, 2.1f);
-				Assert.True(ball.transform.position.y >= -2.5f);
+				Assert.InRange(ball.transform.position.y, -2.5f, 5);
 			}
 			Assert.Equal(2.1f, ball.transform.position.x);
 		}

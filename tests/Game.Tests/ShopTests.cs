@@ -106,7 +106,7 @@ namespace Game.Tests
 			{
 				(new[] { "Monster Category" }, "Colour", "currentMColor", (System.Func<GameObject>)(() => GameObject.Find("Colour")), "colour", 0),
 				(new[] { "TV Category" }, "TV", "currentTV", () => rooms.tv, "tv", 0),
-				(new[] { "Objects Category", "Sofas Category" }, "Sofas", "currentMobila", () => rooms.sofa, "sofa", -1),
+				(new[] { "Objects Category", "Sofas Category" }, "Sofas", "currentMobila", () => GameObject.Find("Sofa Look"), "sofa", -1),
 			};
 			foreach ((string[] path, string item, string key, System.Func<GameObject> dressed, string skin, int cleared) in shops)
 			{
@@ -125,7 +125,7 @@ namespace Game.Tests
 			// With no sofa worn, the living room shows none.
 			Tap("Shop Exit");
 			Engine.Run(1);
-			Assert.False(Shown("Sofa"));
+			Assert.False(Shown("Sofa Look"));
 		}
 
 		[Fact]
