@@ -65,11 +65,11 @@ namespace Game.Tests
 
 		static void Paint(Ball b, Color c) { b.GetComponent<SpriteRenderer>().color = c; }
 
-		/// <summary>Paints the waiting ball, taps straight above the launcher and waits for the shot to settle.</summary>
-		void Shoot(Color c)
+		/// <summary>Paints the waiting ball, taps the target (straight above the launcher unless given) and waits for the shot to settle.</summary>
+		void Shoot(Color c, Vector2? target = null)
 		{
 			Paint(Physics2D.OverlapPoint(spawner.transform.position).GetComponent<Ball>(), c);
-			Engine.Tap(spawner.transform.position + new Vector3(0, 5, 0));
+			Engine.Tap(target ?? (Vector2)spawner.transform.position + new Vector2(0, 5));
 			Engine.Run(1.2f);
 		}
 
@@ -132,9 +132,7 @@ namespace Game.Tests
 			Shoot(Color.green);
 
 			// A red shot to the left pops columns 0 to 4; the blue and green balls stay.
-			Paint(Physics2D.OverlapPoint(spawner.transform.position).GetComponent<Ball>(), Red);
-			Engine.Tap(new Vector2(grid[0, 2].transform.position.x, 4.25f));
-			Engine.Run(1.2f);
+			Shoot(Red, new Vector2(grid[0, 2].transform.position.x, 4.25f));
 			Assert.Equal(12, BubbleScore.score);
 			Assert.Equal(new[] { 5, 5, 6, 7, 8, 9, 10 }, balls.Cast<Transform>().Select(t => Grid(t).Item2).OrderBy(c => c));
 		}
