@@ -73,6 +73,7 @@ namespace Example
 			body.AddComponent<Animator>();
 			eat eating = body.AddComponent<eat>();
 			eating.mouth = mouth.GetComponent<Animator>();
+			eating.idle = body.GetComponent<SpriteRenderer>().sprite;
 			GameObject poop = Button("Poop", 1.8f, -2.5f, 1);
 			GameObject sleepAnim = Make("Sleep Animation", 0, 0.5f);
 			GameObject zzz = Sprite("Zzz Letter", 0, 0);

@@ -99,9 +99,8 @@ public class ButtonControl : MonoBehaviour {
 			// A zero-direction ray acts as a point test at the click position.
 			RaycastHit2D ray = Physics2D.Raycast(v3, Vector2.zero);
 			if (ray){
-				// The result is re-queried at the hit object's own position, so with overlapping
-				// colliders the one returned may differ from the one the ray hit.
-				return Physics2D.OverlapPoint(ray.transform.position).gameObject;
+				// Where colliders overlap under the click, the one with the lowest z is returned.
+				return Physics2D.OverlapPoint(v3).gameObject;
 			}
 
 			return null;

@@ -14,15 +14,15 @@ public class CountControl : MonoBehaviour {
 	public static CountControl oR;
 
 	/// <summary>
-	/// Minutes are counted from a fixed epoch; t is taken once at creation, so the saved time stays
-	/// constant during a session.
+	/// Minutes are counted from a fixed epoch; t is taken anew on each read, so the saved time is
+	/// the last frame's.
 	/// </summary>
-	System.TimeSpan t = System.DateTime.UtcNow - new System.DateTime(2014, 10, 1);
+	System.TimeSpan t { get { return System.DateTime.UtcNow - new System.DateTime(2014, 10, 1); } }
 
 	void Start () {
-		int lastTime = PlayerPrefs.GetInt("realTime", 0);
+		int lastTime = PlayerPrefs.GetInt("realTime", (int)t.TotalMinutes);
 		int currentTime = (int)t.TotalMinutes;
-		// Minutes elapsed since the last saved session.
+		// Minutes elapsed since the last saved session; none on a first run.
 		int decrNr = currentTime - lastTime;
 		Bars = new Bar[] {
 			new Bar(hungerBarObj, "hungerCount", HUNGER_FREQUENCY),
@@ -139,7 +139,7 @@ public class CountControl : MonoBehaviour {
 
 		public void updateBarColor() {
 			if (MonsterControl.isBusy) { return; }
-			// Below 33 the bar narrows to 0.8 width; only a green value restores full size.
+			// Below 33 the bar narrows to 0.8 width; only a green value restores full width.
 			if (amount < 33) {
 				barRenderer.color = Color.red;
 				barSize.localScale = new Vector3(0.8f, barSize.localScale.y, 1);
@@ -147,7 +147,7 @@ public class CountControl : MonoBehaviour {
 				barRenderer.color = Color.yellow;
 			} else {
 				barRenderer.color = Color.green;
-				barSize.localScale = new Vector3(1, 1, 1);
+				barSize.localScale = new Vector3(1, barSize.localScale.y, 1);
 			}
 		}
 	}

@@ -20,7 +20,7 @@ public class Cursor : MonoBehaviour {
 			var v3 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			RaycastHit2D ray = Physics2D.Raycast(v3, Vector2.zero);
 			if (ray){
-				return Physics2D.OverlapPoint(ray.transform.position).gameObject;
+				return Physics2D.OverlapPoint(v3).gameObject;
 			}
 			
 			return null;

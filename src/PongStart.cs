@@ -13,7 +13,7 @@ public class PongStart : MonoBehaviour {
 			Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			RaycastHit2D targetObject = Physics2D.Raycast(mousePosition, Vector2.zero);
 			if (targetObject){
-				return Physics2D.OverlapPoint (targetObject.transform.position).gameObject;
+				return Physics2D.OverlapPoint (mousePosition).gameObject;
 			} return null;
 		}return null;
 	}

@@ -52,7 +52,7 @@ public class backgroundManager : MonoBehaviour {
             RaycastHit2D hit = Physics2D.Raycast(mousePosition, Vector2.zero);
 
             if (hit)
-                return Physics2D.OverlapPoint(hit.transform.position).gameObject;
+                return Physics2D.OverlapPoint(mousePosition).gameObject;
             else
                 return null;
         }
@@ -242,16 +242,15 @@ public class backgroundManager : MonoBehaviour {
             play.SetActive(false);
             ball.SetActive(false);
 
-            // A saved value of -1 hides the sofa; a missing key counts as 0, so it shows by
-            // default.
-            if (PlayerPrefs.GetInt("currentMobila", 0) != -1)
+            // A saved value of -1 hides the sofa, as does a missing key.
+            if (PlayerPrefs.GetInt("currentMobila", -1) != -1)
             {
                 sofa.SetActive(true);
                 sofa.transform.position = Vector2.MoveTowards(sofa.transform.position, new Vector2(1.3f, -0.35f), step * 5f);
             }
 
             tv.SetActive(false);
-            if (PlayerPrefs.GetInt("currentLamp", 0) != -1)
+            if (PlayerPrefs.GetInt("currentLamp", -1) != -1)
             {
                 lamp.SetActive(true);
                 lamp.transform.position = Vector2.MoveTowards(lamp.transform.position, new Vector2(-0.15f, -1.35f), step * 5f);

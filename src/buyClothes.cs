@@ -122,7 +122,7 @@ public class buyClothes : MonoBehaviour {
             RaycastHit2D hit = Physics2D.Raycast(mousePosition, Vector2.zero);
 
             if (hit)
-                return Physics2D.OverlapPoint(hit.transform.position).gameObject;
+                return Physics2D.OverlapPoint(mousePosition).gameObject;
         }
 
         return null;
@@ -239,16 +239,13 @@ public class buyClothes : MonoBehaviour {
             }
 
 
-            if (tempObj != null)
-            {
-                // Runs once per click, so the cloned icon moves only one frame's worth of distance
-                // before it is destroyed.
-                tempObj.transform.position = Vector2.MoveTowards(tempObj.transform.position, new Vector2(tempObj.transform.position.x,tempObj.transform.position.y + 10), 3.0f * Time.deltaTime);
-                StartCoroutine(waitAndDestroy(tempObj));
-            }
-
             coinsText.text = PlayerPrefs.GetInt("coinCount", 0).ToString();
             
+        }
+        if (tempObj != null)
+        {
+            tempObj.transform.position = Vector2.MoveTowards(tempObj.transform.position, new Vector2(tempObj.transform.position.x,tempObj.transform.position.y + 10), 3.0f * Time.deltaTime);
+            StartCoroutine(waitAndDestroy(tempObj));
         }
 
 
@@ -262,9 +259,8 @@ public class buyClothes : MonoBehaviour {
                 coins[item.getIndex()].SetActive(false);
 
 
-            // The default of 0 means that with no saved choice the print outfit (index 0) is
-            // treated as equipped and its save key forced to 2.
-            if (PlayerPrefs.GetInt("currentClothes", 0) == item.getIndex())
+            // With no saved choice nothing is equipped.
+            if (PlayerPrefs.GetInt("currentClothes", -1) == item.getIndex())
             {
                 clothesSkins[item.getIndex()].SetActive(true); //activate the skin, object equpped
                 PlayerPrefs.SetInt(item.getName(), 2); //object equipped

@@ -156,7 +156,7 @@ public class buyColor : MonoBehaviour {
 			Vector3 clickPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			RaycastHit2D cameraRay = Physics2D.Raycast(clickPos, Vector2.zero);
 			if(cameraRay){
-				return Physics2D.OverlapPoint(cameraRay.transform.position).gameObject;
+				return Physics2D.OverlapPoint(clickPos).gameObject;
 			}
 			return null;
 		}
@@ -253,16 +253,15 @@ public class buyColor : MonoBehaviour {
 					}
 				}
 			}
-			//move the new gameObject up and destroy it
-			if(tempObj != null)
-			{
-				// This moves the copy only once, by one frame's step, and only on a click frame.
-				tempObj.transform.position = Vector2.MoveTowards(tempObj.transform.position, new Vector2(tempObj.transform.position.x, tempObj.transform.position.y + 10), 3 * Time.deltaTime);
-				StartCoroutine(waitAndDestroy(tempObj));
-			}
 				
 			// Refreshes the balance label from the saved value after any click that hit something.
 			coinsText.text = PlayerPrefs.GetInt("coinCount", 0).ToString();
+		}
+		//move the new gameObject up and destroy it
+		if(tempObj != null)
+		{
+			tempObj.transform.position = Vector2.MoveTowards(tempObj.transform.position, new Vector2(tempObj.transform.position.x, tempObj.transform.position.y + 10), 3 * Time.deltaTime);
+			StartCoroutine(waitAndDestroy(tempObj));
 		}
 	}
 

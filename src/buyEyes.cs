@@ -141,7 +141,7 @@ public class buyEyes : MonoBehaviour {
 			Vector3 clickPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			RaycastHit2D cameraRay = Physics2D.Raycast(clickPos, Vector2.zero);
 			if(cameraRay){
-				return Physics2D.OverlapPoint(cameraRay.transform.position).gameObject;
+				return Physics2D.OverlapPoint(clickPos).gameObject;
 			}
 			return null;
 		}
@@ -233,12 +233,6 @@ public class buyEyes : MonoBehaviour {
 					}
 				}
 			}
-			//move the new gameObject up and destroy it
-			if(tempObj != null)
-			{
-				tempObj.transform.position = Vector2.MoveTowards(tempObj.transform.position, new Vector2(tempObj.transform.position.x, tempObj.transform.position.y + 10), 3 * Time.deltaTime);
-				StartCoroutine(waitAndDestroy(tempObj));
-			}
 
 			// Logs each style's saved state on click frames. Unset keys read as 0.
 			foreach (Eyes ss in eyesShop){
@@ -246,6 +240,12 @@ public class buyEyes : MonoBehaviour {
 			}
 			
 			coinsText.text = PlayerPrefs.GetInt("coinCount", 0).ToString();
+		}
+		//move the new gameObject up and destroy it
+		if(tempObj != null)
+		{
+			tempObj.transform.position = Vector2.MoveTowards(tempObj.transform.position, new Vector2(tempObj.transform.position.x, tempObj.transform.position.y + 10), 3 * Time.deltaTime);
+			StartCoroutine(waitAndDestroy(tempObj));
 		}
 	}
 

@@ -175,9 +175,8 @@ public class buyFood : MonoBehaviour {
 			RaycastHit2D hitInfo = Physics2D.Raycast(touchPosWorld, Vector2.zero);
 
 			if(hitInfo){
-				// Looks up the object again at the hit transform's position rather than the click,
-				// so overlapping colliders can resolve to a different object than the one clicked.
-				GameObject Obj = Physics2D.OverlapPoint(hitInfo.transform.position).gameObject;
+				// Where colliders overlap under the click, the one with the lowest z is returned.
+				GameObject Obj = Physics2D.OverlapPoint(touchPosWorld).gameObject;
 
 				return Obj;
 			}

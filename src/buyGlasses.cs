@@ -125,7 +125,7 @@ public class buyGlasses : MonoBehaviour {
 			Vector3 touchPosWorld = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			RaycastHit2D hitInfo = Physics2D.Raycast(touchPosWorld, Vector2.zero);		
 			if(hitInfo){
-				GameObject Obj = Physics2D.OverlapPoint(hitInfo.transform.position).gameObject;
+				GameObject Obj = Physics2D.OverlapPoint(touchPosWorld).gameObject;
 				return Obj;
 			}
 			
@@ -135,12 +135,9 @@ public class buyGlasses : MonoBehaviour {
 	}
 	
 
-	/// <summary>
-	/// Runs in FixedUpdate, so a click between physics steps can be missed or be seen twice.
-	/// </summary>
-	void FixedUpdate () {
+	void Update () {
 
-		// Done before click handling, so a purchase shows its new state on the next step.
+		// Done before click handling, so a purchase shows its new state on the next frame.
 		CheckGlasses ();
 
 		if(clickedObj = clickedObject() ){
@@ -248,16 +245,14 @@ public class buyGlasses : MonoBehaviour {
 			}
 			
 			
-			// Here the floating copy moves only on steps with a click, unlike the food shop.
-			if (tempObj != null) {
-				tempObj.transform.position = Vector2.MoveTowards(tempObj.transform.position, new Vector2(
-					tempObj.transform.position.x, tempObj.transform.position.y + 10), 3 * Time.deltaTime);
-				StartCoroutine (waitAndDestroy (tempObj));
-			}
-			
 			coinsText.text = PlayerPrefs.GetInt ("coinCount", 0).ToString ();
 			
 			
+		}
+		if (tempObj != null) {
+			tempObj.transform.position = Vector2.MoveTowards(tempObj.transform.position, new Vector2(
+				tempObj.transform.position.x, tempObj.transform.position.y + 10), 3 * Time.deltaTime);
+			StartCoroutine (waitAndDestroy (tempObj));
 		}
 		
 		
@@ -271,11 +266,10 @@ public class buyGlasses : MonoBehaviour {
 			if(PlayerPrefs.GetInt(obj.getName(), 0) != 0){
 				coins[obj.getIndex()].SetActive(false);
 			}
-			// With no saved "currentGlasses" this reads 0, so the first pair counts as worn and is
-			// saved as 2 even when never bought.
-			if(PlayerPrefs.GetInt("currentGlasses", 0) == obj.getIndex()){
+			// With no saved "currentGlasses" this reads -1, so no pair counts as worn.
+			if(PlayerPrefs.GetInt("currentGlasses", -1) == obj.getIndex()){
 				glassesSkins[obj.getIndex()].SetActive(true);
-				// Forces the worn pair to 2 every step, which overrides a stale 1.
+				// Forces the worn pair to 2 every frame, which overrides a stale 1.
 				PlayerPrefs.SetInt(obj.getName(), 2);
 			}
 			// Reads the key again after the write above, so the worn pair takes the state-2

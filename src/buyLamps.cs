@@ -92,7 +92,7 @@ public class buyLamps : MonoBehaviour
 			Vector2 touchPos=new Vector2 (wp.x, wp.y);
 			RaycastHit2D hitInformation = Physics2D.Raycast(touchPos, Vector2.zero);
 			if(hitInformation){
-				return Physics2D.OverlapPoint(hitInformation.transform.position).gameObject;		
+				return Physics2D.OverlapPoint(touchPos).gameObject;		
 			}
 			else{
 				return null;	
@@ -192,29 +192,26 @@ public class buyLamps : MonoBehaviour
 					}
 				}
 		}
-			//animatie banut cumparat
-			if(tempObj!=null)
-			{
-				// This moves the copy only once, by 3*deltaTime, because it runs only on a frame
-				// with a click. It is destroyed 0.3 s later.
-				tempObj.transform.position =Vector2.MoveTowards(tempObj.transform.position, new Vector2(tempObj.transform.position.x,tempObj.transform.position.y+10), 3*Time.deltaTime);					
-				StartCoroutine(waitAndDestroy(tempObj));
-			}
 			//update banut pe ecran
 			coinsText.text=PlayerPrefs.GetInt ("coinCount",0).ToString();
+		}
+		//animatie banut cumparat
+		if(tempObj!=null)
+		{
+			tempObj.transform.position =Vector2.MoveTowards(tempObj.transform.position, new Vector2(tempObj.transform.position.x,tempObj.transform.position.y+10), 3*Time.deltaTime);					
+			StartCoroutine(waitAndDestroy(tempObj));
 		}
 		
 	}
 	//echivalent la Checkmobila doar shopitems sunt lampile
 	void Checklamp(){
-		// With no saved "currentLamp" the default is 0, so the red lamp at slot 0 is shown and
-		// marked equipped (2) even when it was never bought.
+		// With no saved "currentLamp" the default is -1, so no lamp is shown.
 		foreach(Lamp lamp in lampShopItems) {
 			//verificari prefs
 			if(PlayerPrefs.GetInt(lamp.getName(),0)!=0){
 				// Owned lamps hide their price-coin marker.
 				coins[lamp.getIndex()].SetActive(false);
-			}if(PlayerPrefs.GetInt("currentLamp",0)==lamp.getIndex()){
+			}if(PlayerPrefs.GetInt("currentLamp",-1)==lamp.getIndex()){
 				lampa.SetActive(true);
 				lampSkins[lamp.getIndex()].SetActive(true);
 				PlayerPrefs.SetInt(lamp.getName(),2);

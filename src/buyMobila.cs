@@ -88,7 +88,7 @@ public class buyMobila : MonoBehaviour
 			if(hitInformation){
 				// Returns the object under the touched point. This method is null when there is no
 				// click this frame or nothing was hit.
-				return Physics2D.OverlapPoint(hitInformation.transform.position).gameObject;		
+				return Physics2D.OverlapPoint(touchPos).gameObject;		
 			}
 			else{
 				return null;	
@@ -179,20 +179,19 @@ public class buyMobila : MonoBehaviour
 					}
 				}
 			}
-			if(tempObj!=null)
-			{
-				tempObj.transform.position =Vector2.MoveTowards(tempObj.transform.position, new Vector2(tempObj.transform.position.x,tempObj.transform.position.y+10), 3*Time.deltaTime);					
-				StartCoroutine(waitAndDestroy(tempObj));
-			}
 			
 			// Shows the saved coin balance once the purchase has been made.
 			coinsText.text=PlayerPrefs.GetInt ("coinCount",0).ToString();
 		}
+		if(tempObj!=null)
+		{
+			tempObj.transform.position =Vector2.MoveTowards(tempObj.transform.position, new Vector2(tempObj.transform.position.x,tempObj.transform.position.y+10), 3*Time.deltaTime);					
+			StartCoroutine(waitAndDestroy(tempObj));
+		}
 	}
 	
 	void CheckMobila(){
-		// When "currentMobila" was never saved it counts as 0, so the orange item at slot 0 is
-		// applied and marked equipped by default.
+		// When "currentMobila" was never saved it counts as -1, so nothing is applied.
 		foreach(Mobila mobila in mobilaShop) {
 
 			//verificari prefs
@@ -200,7 +199,7 @@ public class buyMobila : MonoBehaviour
 				// Owned items hide their price-coin marker.
 				coins[mobila.getIndex()].SetActive(false);
 
-			}if(PlayerPrefs.GetInt("currentMobila",0)==mobila.getIndex()){ 
+			}if(PlayerPrefs.GetInt("currentMobila",-1)==mobila.getIndex()){ 
 				// Applies the skin for the saved slot and keeps it marked as equipped. After an
 				// unequip the slot is -1 and nothing matches.
 				currentmobila.sprite=mobilaSkins[mobila.getIndex()];

@@ -89,7 +89,7 @@ public class buyMoustache : MonoBehaviour {
 			
 			if(hit) {
 				GameObject obj = Physics2D
-					.OverlapPoint((Vector2)hit.transform.position).gameObject;
+					.OverlapPoint((Vector2)mouseWorldPos).gameObject;
 				return obj;
 			} else
 				return null;
@@ -216,16 +216,13 @@ public class buyMoustache : MonoBehaviour {
 				}
 			}
 
-			if(tempObj != null){
-				tempObj.transform.position = 
-					Vector2.MoveTowards (tempObj.transform.position, new Vector2 (tempObj.transform.position.x, tempObj.transform.position.y + 10f), 3f * Time.deltaTime);
-				
-				// The copied icon moves only once, since this runs just on the click frame; it is
-				// removed after 0.3 seconds.
-				StartCoroutine(waitAndDestroy(tempObj));
-			}
-			
 			coinsText.text = PlayerPrefs.GetInt("coinCount", 0).ToString();
+		}
+		if(tempObj != null){
+			tempObj.transform.position = 
+				Vector2.MoveTowards (tempObj.transform.position, new Vector2 (tempObj.transform.position.x, tempObj.transform.position.y + 10f), 3f * Time.deltaTime);
+			
+			StartCoroutine(waitAndDestroy(tempObj));
 		}
 	}
 
@@ -239,9 +236,8 @@ public class buyMoustache : MonoBehaviour {
 				coins [h.getIndex ()].SetActive (false);
 			}
 
-			// The default of 0 means that with no saved choice, slot 0 is treated as equipped and
-			// stored as 2.
-			if (PlayerPrefs.GetInt("currentMoustache" , 0) == h.getIndex ()) {
+			// With no saved choice nothing is equipped.
+			if (PlayerPrefs.GetInt("currentMoustache" , -1) == h.getIndex ()) {
 				moustacheSkins [h.getIndex ()].SetActive (true);
 				PlayerPrefs.SetInt (h.getName (), 2);
 			} 

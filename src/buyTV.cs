@@ -71,7 +71,7 @@ public class buyTV : MonoBehaviour {
 			
 			if(hit) {
 				GameObject obj = Physics2D
-					.OverlapPoint((Vector2)hit.transform.position).gameObject;
+					.OverlapPoint((Vector2)mouseWorldPos).gameObject;
 				return obj;
 			} else
 				return null;
@@ -160,18 +160,17 @@ public class buyTV : MonoBehaviour {
 				}
 			}
 			
-			if(tempObj != null){
-				tempObj.transform.position = 
-					Vector2.MoveTowards (tempObj.transform.position, new Vector2 (tempObj.transform.position.x, tempObj.transform.position.y + 10f), 3f * Time.deltaTime);
-
-				StartCoroutine(waitAndDestroy(tempObj));
-			}
-
 			foreach(TV g in TVShop){
 				Debug.Log(g.getName() + PlayerPrefs.GetInt(g.getName(), 0));
 			}
 			
 			coinsText.text = PlayerPrefs.GetInt("coinCount", 0).ToString();
+		}
+		if(tempObj != null){
+			tempObj.transform.position = 
+				Vector2.MoveTowards (tempObj.transform.position, new Vector2 (tempObj.transform.position.x, tempObj.transform.position.y + 10f), 3f * Time.deltaTime);
+
+			StartCoroutine(waitAndDestroy(tempObj));
 		}
 	}
 

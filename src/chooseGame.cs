@@ -21,7 +21,7 @@ public class chooseGame : MonoBehaviour {
 			
 			if(hit) {
 				GameObject obj = Physics2D
-					.OverlapPoint((Vector2)hit.transform.position).gameObject;
+					.OverlapPoint((Vector2)mouseWorldPos).gameObject;
 				return obj;
 			} else
 				return null;

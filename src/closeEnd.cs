@@ -29,8 +29,8 @@ public class closeEnd : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Returns the collider at the hit object's centre, not the pointer point itself; null when
-	/// there is no press this frame or nothing was hit.
+	/// Returns the collider under the pointer; null when there is no press this frame or nothing
+	/// was hit.
 	/// </summary>
 	private GameObject clickedObject()
 	{
@@ -41,7 +41,7 @@ public class closeEnd : MonoBehaviour
 			
 			if (hitInfo)
 			{
-				return Physics2D.OverlapPoint((Vector2)hitInfo.transform.position).gameObject;
+				return Physics2D.OverlapPoint((Vector2)mousePosition).gameObject;
 			}
 			
 			return null;

@@ -48,9 +48,8 @@ public class closeInfo : MonoBehaviour
 			
 			if (hitInfo)
 			{
-				// Returns the collider at the hit object's centre, not the pointer point; null
-				// when no press or no hit.
-				return Physics2D.OverlapPoint((Vector2)hitInfo.transform.position).gameObject;
+				// Returns the collider under the pointer; null when no press or no hit.
+				return Physics2D.OverlapPoint((Vector2)mousePosition).gameObject;
 			}
 			
 			return null;

@@ -25,8 +25,8 @@ public class eat : MonoBehaviour {
 		else{
 			mouth.enabled = false;
 			GetComponent<Animator>().enabled = false;
-			// Clearing the sprite hides the body frame while it is idle.
-			GetComponent<SpriteRenderer>().sprite = null;
+			// Back to the idle body frame once the animation stops.
+			GetComponent<SpriteRenderer>().sprite = idle;
 		}
 	
 	}

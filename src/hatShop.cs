@@ -219,7 +219,7 @@ public class hatShop : MonoBehaviour
 			
 			if (hitInfo)
 			{
-				return Physics2D.OverlapPoint((Vector2)hitInfo.transform.position).gameObject;
+				return Physics2D.OverlapPoint((Vector2)mousePosition).gameObject;
 			}
 			
 			return null;
@@ -469,24 +469,22 @@ public class hatShop : MonoBehaviour
 			}
 			#endregion
 
-			//coins animation upon purchase
-			if (tempObj != null)
-			{
-				// Moves only once per click, by 3 × deltaTime; the copy is destroyed 0.3 s later.
-				tempObj.transform.position = (Vector2.MoveTowards(tempObj.transform.position, new Vector2(tempObj.transform.position.x,
-			              tempObj.transform.position.y+10), 3*Time.deltaTime));
-				
-				StartCoroutine(waitAndDestroy(tempObj));
-			}
-
 			//update coin counter
 			coinsText.text = PlayerPrefs.GetInt("coinCount", 0).ToString();
+		}
+		//coins animation upon purchase
+		if (tempObj != null)
+		{
+			tempObj.transform.position = (Vector2.MoveTowards(tempObj.transform.position, new Vector2(tempObj.transform.position.x,
+		              tempObj.transform.position.y+10), 3*Time.deltaTime));
+			
+			StartCoroutine(waitAndDestroy(tempObj));
 		}
 	}
 
 	/// <summary>
-	/// A stored "currentHat" forces that hat to state 2 each frame; with no key saved, default 0
-	/// keeps hat 0 equipped every frame even if unowned.
+	/// A stored "currentHat" forces that hat to state 2 each frame; with no key saved, default -1
+	/// equips none.
 	/// </summary>
 	void CheckHat()
 	{
@@ -497,7 +495,7 @@ public class hatShop : MonoBehaviour
 				coins[haT.getIndex()].SetActive(false);
 			}
 
-			if(PlayerPrefs.GetInt("currentHat",0)==haT.getIndex())
+			if(PlayerPrefs.GetInt("currentHat",-1)==haT.getIndex())
 			{
 				hatSkins[haT.getIndex()].SetActive(true);
 				PlayerPrefs.SetInt(haT.getName(), 2);

@@ -16,9 +16,7 @@ public class objClick : MonoBehaviour {
 			RaycastHit2D hit = Physics2D.Raycast (worldPoint, Vector2.zero);
 			if(hit)
 			{
-				// Re-queries at the hit object's own position, so the returned object can differ
-				// from the one the ray hit.
-				Collider2D touchedCollider = Physics2D.OverlapPoint(hit.transform.position);
+				Collider2D touchedCollider = Physics2D.OverlapPoint(worldPoint);
 				return touchedCollider.gameObject;
 			}
 			else

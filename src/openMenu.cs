@@ -94,7 +94,9 @@ public class openMenu : MonoBehaviour {
 				roomShop[i].transform.position = Vector2.MoveTowards (roomShop[i].transform.position,  new Vector2(1.8f,3.6f), speedDo);
 				roomShop[i].GetComponent<Collider2D>().enabled=false;
 			}
-			// etc colliders are not turned off here and keep their last state.
+			for (int i = 0; i<etc.Length; i++){
+				etc[i].GetComponent<Collider2D>().enabled=false;
+			}
 			sleep.transform.position = Vector2.MoveTowards(sleep.transform.position,  new Vector2(1.8f,3.6f), speedDo);
 			sleep.GetComponent<Collider2D>().enabled=false;
 		}

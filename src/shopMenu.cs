@@ -9,7 +9,7 @@ public class shopMenu : MonoBehaviour {
 	public generalShop gs;
 
 		/// <summary>
-		/// Same click lookup as objClick: the object at the clicked collider's position, or null.
+		/// Same click lookup as objClick: the object under the click, or null.
 		/// </summary>
 		GameObject clickedObject(){
 		if (Input.GetMouseButtonDown (0)) {
@@ -17,7 +17,7 @@ public class shopMenu : MonoBehaviour {
 			RaycastHit2D hit = Physics2D.Raycast (worldPoint, Vector2.zero);
 			if(hit)
 			{
-				Collider2D touchedCollider = Physics2D.OverlapPoint(hit.transform.position);
+				Collider2D touchedCollider = Physics2D.OverlapPoint(worldPoint);
 				return touchedCollider.gameObject;
 			}
 			else

@@ -20,13 +20,13 @@ public class startSettings : MonoBehaviour {
 		pleoapa.color = pleoapeColors[PlayerPrefs.GetInt("currentMColor",0)];
 		somn.color = pleoapeColors[PlayerPrefs.GetInt("currentMColor",0)];
 		currentEyes = PlayerPrefs.GetInt("currentEyes",0);
-		currentHat = PlayerPrefs.GetInt("currentHat",0);
-		currentGlasses = PlayerPrefs.GetInt("currentGlasses",0);
-		currentClothes = PlayerPrefs.GetInt("currentClothes",0);
-		currentMoustache = PlayerPrefs.GetInt("currentMoustache",0);
+		currentHat = PlayerPrefs.GetInt("currentHat",-1);
+		currentGlasses = PlayerPrefs.GetInt("currentGlasses",-1);
+		currentClothes = PlayerPrefs.GetInt("currentClothes",-1);
+		currentMoustache = PlayerPrefs.GetInt("currentMoustache",-1);
 		currentTV = PlayerPrefs.GetInt("currentTV",0);
-		currentMobila = PlayerPrefs.GetInt("currentMobila",0);
-		currentLamp = PlayerPrefs.GetInt ("currentLamp",0);
+		currentMobila = PlayerPrefs.GetInt("currentMobila",-1);
+		currentLamp = PlayerPrefs.GetInt ("currentLamp",-1);
 		
 		eyesColor.GetComponent<SpriteRenderer> ().sprite = eyes [currentEyes];
 		TVColor.GetComponent<SpriteRenderer> ().sprite = TVSkin [currentTV];

@@ -168,10 +168,8 @@ public class wardrobeManager : MonoBehaviour {
 
             if (hit2D)
             {
-                // A second overlap test at the hit object's pivot returns the object whose
-                // collider contains that point. This is usually the object that was hit, but it
-                // could be another overlapping collider.
-                return Physics2D.OverlapPoint(hit2D.transform.position).gameObject;
+                // Where colliders overlap under the click, the one with the lowest z is returned.
+                return Physics2D.OverlapPoint(v).gameObject;
             }
         }
         return null;
@@ -1262,13 +1260,11 @@ public class wardrobeManager : MonoBehaviour {
             }
         }
 
-        // The default of 0 applies when a key has never been written, so on a fresh save slot 0 of
-        // each category is faded as if worn, even though no item of it has been clicked or
-        // necessarily bought.
-        glass = PlayerPrefs.GetInt("currentGlasses", 0);
-        hat = PlayerPrefs.GetInt("currentHat", 0);
-        cloth = PlayerPrefs.GetInt("currentClothes", 0);
-        moustache = PlayerPrefs.GetInt("currentMoustache", 0);
+        // A key never written reads -1, so on a fresh save nothing is faded as worn.
+        glass = PlayerPrefs.GetInt("currentGlasses", -1);
+        hat = PlayerPrefs.GetInt("currentHat", -1);
+        cloth = PlayerPrefs.GetInt("currentClothes", -1);
+        moustache = PlayerPrefs.GetInt("currentMoustache", -1);
 
         // -1 is the "nothing worn" marker written by the take-off branches. Any other stored value
         // is used directly as an array index, so it must lie within the bounds of the matching

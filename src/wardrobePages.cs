@@ -22,9 +22,7 @@ public class wardrobePages : MonoBehaviour {
 			
 			if (hit2d)
 			{
-				// The hit is resolved again by the collider under the hit object's own position,
-				// so a click on an arrow's edge returns whatever sits at its centre.
-				return Physics2D.OverlapPoint(hit2d.transform.position).gameObject;
+				return Physics2D.OverlapPoint(worldPoint).gameObject;
 			}
 			return null;
 		}

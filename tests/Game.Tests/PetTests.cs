@@ -76,6 +76,7 @@ namespace Game.Tests
 			Assert.Equal(new Vector2(-0.75f, -2.4f), (Vector2)anchor.transform.position);
 			Engine.Run(1.1f);
 			Assert.False(GameObject.Find("Body").GetComponent<Animator>().enabled);
+			Assert.Equal("Body", Look("Body").sprite.name);
 
 			// The back button closes the menu.
 			Tap("Fridge");
@@ -177,7 +178,10 @@ namespace Game.Tests
 		public void J7_Tapping_the_poop_hides_it_and_pays_two_coins()
 		{
 			StartHatched(coins: 10);
-			Tap("Poop");
+			// A tap on its collider counts even where the collider lies off the sprite's pivot.
+			GameObject poop = GameObject.Find("Poop");
+			poop.GetComponent<BoxCollider2D>().offset = new Vector2(0, 0.8f);
+			Engine.Tap((Vector2)poop.transform.position + new Vector2(0, 1));
 			Assert.Null(GameObject.Find("Poop"));
 			Assert.Equal(12, PlayerPrefs.GetInt("coinCount"));
 			Assert.Equal("12", Text("Coins"));
@@ -284,6 +288,8 @@ namespace Game.Tests
 			GameObject monster = StartLevel();
 			SpriteRenderer look = monster.GetComponent<SpriteRenderer>();
 			Assert.Equal("egg 0", look.sprite.name);
+			// A first run has no time away: the bars lose only the point that starting takes.
+			foreach (CountControl.Bar bar in CountControl.Bars) Assert.Equal(99f, bar.amount);
 			Assert.False(GameObject.Find("Eyes"));
 
 			Engine.Tap(monster.transform.position);

@@ -122,7 +122,10 @@ namespace Game.Tests
 				Tap(item + " Unequip 1");
 				Assert.Equal(cleared, PlayerPrefs.GetInt(key));
 			}
-			// With no sofa worn, the living room shows none.
+			// With no sofa chosen, none is bought, and the living room shows none.
+			PlayerPrefs.DeleteKey("currentMobila");
+			Engine.Run(0.1f);
+			Assert.True(Shown("Sofas Coin 0"));
 			Tap("Shop Exit");
 			Engine.Run(1);
 			Assert.False(Shown("Sofa Look"));
@@ -139,20 +142,24 @@ namespace Game.Tests
 				(new[] { "Clothes Category" }, "Clothes", "currentClothes", "Worn Clothes 9"),
 				(new[] { "Objects Category", "Lamps Category" }, "Lamps", "currentLamp", "Worn Lamp Style 9"),
 			};
+			const float fastFrame = 1 / 240f;
 			foreach ((string[] path, string item, string key, string wornName) in shops)
 			{
 				Engine.Reset();
 				StartHatched(coins: 5000);
+				// With no choice saved, nothing is worn.
+				PlayerPrefs.DeleteKey(key);
 				OpenShop(path);
+				Assert.False(Shown(wornName.Replace("9", "0")));
 				int slot = item == "Clothes" ? 7 : 8;
 				string worn = wornName.Replace("9", slot.ToString());
-				// Frames of one physics step each, for the shop that reads taps in FixedUpdate.
-				Tap(item + " " + slot, 0.02f);
+				// Taps on a fast device's frames, most of which run no physics step.
+				Tap(item + " " + slot, fastFrame);
 				Assert.Equal(5000 - Price(item, slot), PlayerPrefs.GetInt("coinCount"));
-				Tap(item + " Equip " + slot, 0.02f);
+				Tap(item + " Equip " + slot, fastFrame);
 				Assert.Equal(slot, PlayerPrefs.GetInt(key));
 				Assert.True(Shown(worn));
-				Tap(item + " Unequip " + slot, 0.02f);
+				Tap(item + " Unequip " + slot, fastFrame);
 				Assert.Equal(-1, PlayerPrefs.GetInt(key));
 				Assert.False(Shown(worn));
 			}
