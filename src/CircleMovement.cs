@@ -48,7 +48,7 @@ public class CircleMovement : MonoBehaviour {
 		return source == "left" ? distToL / distance : 1f - distToL / distance;
 	}
 
-	void FixedUpdate () {
+	void Update () {
 		if (Input.GetKeyDown(KeyCode.LeftArrow)) {
 			GoLeft();
 		} else if (Input.GetKeyDown(KeyCode.RightArrow)) {

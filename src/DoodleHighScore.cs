@@ -6,8 +6,8 @@ public class DoodleHighScore : MonoBehaviour {
 	public static int highScore {
 		get {return _highScore;}
 		set {
-			// Only values at or above the stored record are saved, so the record never decreases.
-			if (value >= PlayerPrefs.GetInt("doodleHighScore")) {
+			// Only values above the stored record are saved, so the record never decreases.
+			if (value > PlayerPrefs.GetInt("doodleHighScore")) {
 				_highScore = value;
 				PlayerPrefs.SetInt("doodleHighScore", _highScore);
 				changed = true;

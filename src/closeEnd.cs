@@ -96,6 +96,8 @@ public class closeEnd : MonoBehaviour
 
 			else if (clickedObj == g)
 			{
+				// Time is resumed here, since the reloaded scene skips its intro, which would resume it.
+				Time.timeScale = 1.0f;
 				audio.PlayOneShot(hit, 1);
 				PlayerPrefs.SetInt(currentPrefs, 1);
 				Application.LoadLevel(Application.loadedLevel);

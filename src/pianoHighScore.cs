@@ -11,9 +11,8 @@ public class pianoHighScore : MonoBehaviour {
 	{
 		set
 		{
-			// GetInt returns 0 for a missing key. Because the test is >=, a score of 0 on a first
-			// run already sets changed.
-			if(value >= PlayerPrefs.GetInt("pianoHighScore")) {
+			// GetInt returns 0 for a missing key; only a score above the stored best sets changed.
+			if(value > PlayerPrefs.GetInt("pianoHighScore")) {
 				_highScore = value;
 				PlayerPrefs.SetInt("pianoHighScore", _highScore);
 				changed = true;

@@ -56,14 +56,19 @@ namespace Game.Tests
 			Assert.Null(GameObject.Find("Intro"));
 			Assert.True(Tappable("Tile"));
 
-			// The result freezes play; g plays again without the intro, x goes back and brings the intro back.
+			// The result freezes play; g plays again without the intro and with time running, x goes back and brings
+			// the intro back.
 			showResult = true;
 			Tap("Restart");
 			Assert.Equal(0, Time.timeScale);
+			showResult = false;
 			Tap("g");
 			Assert.Equal(5, builds);
+			Assert.Equal(1, Time.timeScale);
 			Assert.Equal("Pong", Application.loadedLevelName);
 			Assert.Equal(1, PlayerPrefs.GetInt("PongRestart"));
+			showResult = true;
+			Tap("Restart");
 			Tap("x");
 			Assert.Equal("Level", Application.loadedLevelName);
 			Assert.Equal(0, PlayerPrefs.GetInt("PongRestart"));
@@ -302,11 +307,12 @@ namespace Game.Tests
 			GameObject ball = GameObject.Find("Ball");
 			Rigidbody2D body = ball.GetComponent<Rigidbody2D>();
 
-			// The left arrow pushes up and to the right; GoRight, as its button calls it, up and to the left.
+			// The left arrow pushes up and to the right, once even in a frame of several physics steps; GoRight, as
+			// its button calls it, up and to the left.
 			Engine.HoldKey(KeyCode.LeftArrow);
-			Engine.Frame(0.02f);
+			Engine.Frame(0.05f);
 			Engine.ReleaseKey(KeyCode.LeftArrow);
-			Assert.True(body.velocity.x > 0 && body.velocity.y > 4);
+			Assert.True(body.velocity.x > 0 && body.velocity.y > 4 && body.velocity.y < 6);
 			Assert.True(GameObject.Find("Left Emitter").GetComponent<ParticleSystem>().isPlaying);
 			ball.GetComponent<CircleMovement>().GoRight();
 			Assert.Equal(0, body.velocity.x, 1);
