@@ -20,8 +20,8 @@ public class CountControl : MonoBehaviour {
 	System.TimeSpan t { get { return System.DateTime.UtcNow - new System.DateTime(2014, 10, 1); } }
 
 	void Start () {
-		int lastTime = PlayerPrefs.GetInt("realTime", (int)t.TotalMinutes);
 		int currentTime = (int)t.TotalMinutes;
+		int lastTime = PlayerPrefs.GetInt("realTime", currentTime);
 		// Minutes elapsed since the last saved session; none on a first run.
 		int decrNr = currentTime - lastTime;
 		Bars = new Bar[] {
